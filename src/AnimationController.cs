@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-public delegate void NTAnimationEventDelegate();
 
 [System.Serializable]
 public class NTAnimationSetting
@@ -12,7 +11,7 @@ public class NTAnimationSetting
 	public bool NoInterrupt = false;
 	public WrapMode Wrap = WrapMode.Once;
 	public string Name = string.Empty;
-	public enANIM_SUDO_NAME SudoName = enANIM_SUDO_NAME.INIT;
+	public enANIM_SUDO_NAME SudoName = enANIM_SUDO_NAME.NONE;
 }
 
 public class NTAnimationPlay
@@ -191,7 +190,7 @@ public class AnimationController : MonoBehaviour
 					setting.Duration = animation[setting.Name].length;
 				}
 
-				if (setting.SudoName != enANIM_SUDO_NAME.INIT)
+				if (setting.SudoName != enANIM_SUDO_NAME.NONE)
 				{
 					aniName_link_sudoName.Add(setting.SudoName, setting.Name);
 				}

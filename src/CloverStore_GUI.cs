@@ -250,7 +250,7 @@ public class CloverStore_GUI : MonoBehaviour
         GlobalData._GData.CheckNetState();
         if (GlobalData._GData.MsgQueue != null && GlobalData._GData.MsgQueue.Count > 0)
         {                              //get from queue status          
-            Network.MakeResPacket message = (Network.MakeResPacket)GlobalData._GData.MsgQueue.Dequeue();
+            RenbeTra.NetworkLib.Network.MakeResPacket message = (RenbeTra.NetworkLib.Network.MakeResPacket)GlobalData._GData.MsgQueue.Dequeue();
             GlobalData._GData.Dispatcher(message);
         }
         // Cleared first so a single resume sends a single login request.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using RenbeTra.NetworkLib;
 using RenbeTra.NetworkLib.Network;
-using RenbeTra.NetworkLib.NetworkData;
 
 /// <summary>
 /// Title-area screen that rescales its panel to the screen, opens the account and store screens,

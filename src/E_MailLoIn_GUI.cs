@@ -4,7 +4,6 @@ using System.Globalization;
 
 using RenbeTra.NetworkLib;
 using RenbeTra.NetworkLib.Network;
-using RenbeTra.NetworkLib.NetworkData;
 
 /// <summary>
 /// Login screen: rescales its panel, checks the e-mail and password labels, sends the login

@@ -230,7 +230,7 @@ public class GUI_Parts_character_item : MonoBehaviour
 	{
 		// The purchase popup opens only for unowned characters. Owned ones go through
 		// Btn_Ready_Using.
-		if ( m_char_item_state == enCHAR_ITEM_STATE.NOT_OWNED )
+		if ( m_char_item_state == enCHAR_ITEM_STATE.NONE )
 		{
 			if ( null != GUI_System_popup.shared )
 			{

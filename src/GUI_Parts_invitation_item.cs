@@ -1,6 +1,5 @@
 using UnityEngine;
 using RenbeTra;
-using NetworkLib;
 
 public class GUI_Parts_invitation_item : MonoBehaviour {
 	/// <summary>

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using RenbeTra;
-using NetworkLib;
 
 [Serializable]
 public class InvitaionFriendData

@@ -26,7 +26,7 @@ public class GUI_System_user_ranking : MonoBehaviour {
 		
 		// Builds up to six rows for ranks 1..6; with an empty rank list nothing is added.
 		for (int i = Mathf.Clamp(GlobalData._GData.RankList.Count, 0, 6), j = 0; i != 0; i--, j++) {
-				Add(GlobalData._GData.RankList[j], j+1);
+				Add((BuddyInfo)GlobalData._GData.RankList[j], j+1);
 		}
 	}
 	
@@ -53,7 +53,7 @@ public class GUI_System_user_ranking : MonoBehaviour {
 			GUI_Parts_main_user_item newItem = m_listUser[index_first];
 			int newRank = m_listUser[index_last].UserRanking + 1;
 			if(newRank <= GlobalData._GData.RankList.Count) {
-				setBuddyDataToItem(newItem, GlobalData._GData.RankList[newRank - 1], newRank);
+				setBuddyDataToItem(newItem, (BuddyInfo)GlobalData._GData.RankList[newRank - 1], newRank);
 
 				// Change position
 				float newPos = (m_listUser[index_last]).transform.localPosition.y;
@@ -70,7 +70,7 @@ public class GUI_System_user_ranking : MonoBehaviour {
 			GUI_Parts_main_user_item newItem = m_listUser[index_last];
 			int newRank = m_listUser[index_first].UserRanking - 1;
 			if(newRank > 0) {
-				setBuddyDataToItem(newItem, GlobalData._GData.RankList[newRank - 1], newRank);
+				setBuddyDataToItem(newItem, (BuddyInfo)GlobalData._GData.RankList[newRank - 1], newRank);
 				// Change position
 				float newPos = (m_listUser[index_first]).transform.localPosition.y;
 				newPos += 167;
@@ -159,7 +159,7 @@ public class GUI_System_user_ranking : MonoBehaviour {
 		// Unlike Start this uses Count - 1, so one fewer row is built and a single entry builds
 		// none.
 		for (int i = Mathf.Clamp(GlobalData._GData.RankList.Count - 1, 0, 6), j = 0; i != 0; i--, j++) {
-			Add(GlobalData._GData.RankList[j], j+1);
+			Add((BuddyInfo)GlobalData._GData.RankList[j], j+1);
 		}
 	}
 

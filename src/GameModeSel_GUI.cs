@@ -1,7 +1,6 @@
 using UnityEngine;
 using RenbeTra.NetworkLib;
 using RenbeTra.NetworkLib.Network;
-using RenbeTra.NetworkLib.NetworkData;
 
 /// <summary>
 /// Mode selection: rescales the panel, plays a click sound or starts networking, and after a delay

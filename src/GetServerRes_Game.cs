@@ -25,7 +25,7 @@ public class GetServerRes_Game : GetServerRes {
 		
 		switch( packet.SVCID )
 		{
-		case (ushort)PublicDef.SERVICE_ID.SID_ACCOUNT:
+		case (ushort)RenbeTra.NetworkLib.Network.SID.C2GDMS:
 		{
 			switch( packet.MSGID )
 			{
@@ -49,7 +49,7 @@ public class GetServerRes_Game : GetServerRes {
 			case (ushort)MsgID.MID_MEMBER_PUSHSET:
 			{
 				// The result dialog opens only when a gameplay manager exists in this scene.
-				if ( GamePlayManager.shared != null && packet.RESULT == (uint)NetErrDef.ReqResult.E_SUCCESS )
+				if ( GamePlayManager.shared != null && packet.RESULT == (uint)RenbeTra.NetworkLib.Network.ERR.SUCCESS )
 				{
 					GamePlayManager.shared.ShowResultDialogBox();
 				}
@@ -57,7 +57,7 @@ public class GetServerRes_Game : GetServerRes {
 			}
 			case (ushort)MsgID.MID_USRINFO_NICKCHANGE:
 			{
-				if(packet.RESULT == (uint)NetErrDef.ReqResult.E_SUCCESS)
+				if(packet.RESULT == (uint)RenbeTra.NetworkLib.Network.ERR.SUCCESS)
 				{
 					// A nickname change that succeeds here leaves the scene for mode selection.
 					UnityEngine.Application.LoadLevel("GameModeSelect");

@@ -26,13 +26,13 @@ public class GetServerRes_Login : GetServerRes {
 		
 		switch( packet.SVCID )
 		{
-		case (ushort)PublicDef.SERVICE_ID.SID_ACCOUNT:
+		case (ushort)RenbeTra.NetworkLib.Network.SID.C2GDMS:
 		{
 			switch( packet.MSGID )
 			{
 			case (ushort)MsgID.MID_BUDDY_REFLASH:
 			{
-				if(packet.RESULT == (uint)PublicDef.REQ_RESULT.E_SUCCESS)
+				if(packet.RESULT == (uint)RenbeTra.NetworkLib.Network.ERR.SUCCESS)
 				{
 					System.Collections.ArrayList nums = new System.Collections.ArrayList() ;
 					uint totalSize = (uint)GlobalData._GData.FriendRankList.Count;
@@ -68,7 +68,7 @@ public class GetServerRes_Login : GetServerRes {
 			}
 			case (ushort)MsgID.MID_MEMBER_CHECK:
 			{
-				if(packet.RESULT == (uint)PublicDef.REQ_RESULT.E_SUCCESS)
+				if(packet.RESULT == (uint)RenbeTra.NetworkLib.Network.ERR.SUCCESS)
 				{
 					_instance.GDMSCharListReq( GlobalData._GData.MyInfo );
 				}
@@ -86,7 +86,7 @@ public class GetServerRes_Login : GetServerRes {
 				break;
 			case (ushort)MsgID.MID_MEMBER_APNS:
 			{
-				if(packet.RESULT == (uint)PublicDef.REQ_RESULT.E_SUCCESS)
+				if(packet.RESULT == (uint)RenbeTra.NetworkLib.Network.ERR.SUCCESS)
 				{
 					_instance.GDMSItemListReq( GlobalData._GData.MyInfo );
 				}
@@ -94,7 +94,7 @@ public class GetServerRes_Login : GetServerRes {
 			}
 			case (ushort)MsgID.MID_MEMBER_MODIFY:
 			{
-				if(packet.RESULT == (uint)PublicDef.REQ_RESULT.E_SUCCESS)
+				if(packet.RESULT == (uint)RenbeTra.NetworkLib.Network.ERR.SUCCESS)
 				{
 					_instance.GDMSGiftNumReq( GlobalData._GData.MyInfo );
 				}
@@ -105,7 +105,7 @@ public class GetServerRes_Login : GetServerRes {
 				break;
 			case (ushort)MsgID.MID_MEMBER_NUMBYNAME:
 			{
-				if(packet.RESULT == (uint)PublicDef.REQ_RESULT.E_SUCCESS)
+				if(packet.RESULT == (uint)RenbeTra.NetworkLib.Network.ERR.SUCCESS)
 				{
 					_instance.GDMSUserInfoReq( GlobalData._GData.MyInfo );
 				}
@@ -113,7 +113,7 @@ public class GetServerRes_Login : GetServerRes {
 			}
 			case (ushort)MsgID.MID_MEMBER_PUSHSET:
 			{
-				if(packet.RESULT == (uint)PublicDef.REQ_RESULT.E_SUCCESS)
+				if(packet.RESULT == (uint)RenbeTra.NetworkLib.Network.ERR.SUCCESS)
 				{
 					_instance.GDMSRankListReq( GlobalData._GData.MyInfo );
 				}
@@ -121,7 +121,7 @@ public class GetServerRes_Login : GetServerRes {
 			}
 			case (ushort)MsgID.MID_USRINFO_NICKCHANGE:
 			{
-				if(packet.RESULT == (uint)PublicDef.REQ_RESULT.E_SUCCESS)
+				if(packet.RESULT == (uint)RenbeTra.NetworkLib.Network.ERR.SUCCESS)
 				{
 					// Moves the login flow to its next state only after the nickname is confirmed.
 					GUI_Login_Logo_process.shared.do_next_state();
@@ -133,7 +133,7 @@ public class GetServerRes_Login : GetServerRes {
 				break;
 			case (ushort)MsgID.MID_USRINFO_STATUS:
 			{
-				if(packet.RESULT == (uint)PublicDef.REQ_RESULT.E_SUCCESS)
+				if(packet.RESULT == (uint)RenbeTra.NetworkLib.Network.ERR.SUCCESS)
 				{
 					_instance.GDMSRankInitInfoReq( GlobalData._GData.MyInfo );
 				}

@@ -20,7 +20,7 @@ public class GetServerRes_Main : GetServerRes
 		// A non-zero result first goes to ProcessErrResult; the handler stops here only when that
 		// call returns non-zero, so cases below can still run with packet.RESULT != 0 and must
 		// check it themselves.
-		if (packet.RESULT != 0 && (result_code = GlobalData._GData.ProcessErrResult((ushort)packet.SVCID, (ushort)packet.MSGID, (uint)packet.RESULT)) != 0)
+		if (packet.RESULT != 0 && (result_code = GlobalData._GData.ProcessErrResult((ushort)packet.SVCID, (ushort)packet.MSGID, (int)packet.RESULT)) != 0)
 		{
 			return;
 		}
@@ -29,7 +29,7 @@ public class GetServerRes_Main : GetServerRes
 		// effect.
 		switch (packet.SVCID)
 		{
-			case (ushort)enNETWORK_SVC.DMS:		// 도메인 시스템 요청 성공시 응답
+			case (ushort)SID.C2GDMS:		// 도메인 시스템 요청 성공시 응답
 			{
 				switch(packet.MSGID)
 				{

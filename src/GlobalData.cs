@@ -3,8 +3,6 @@ using System.Net.Sockets;
 using UnityEngine;
 using System.Collections;
 using NetBadukLib;
-using NetBadukLib.Lobby;
-using NetBadukLib.Play;
 using RenbeTra.NetworkLib;
 using RenbeTra.NetworkLib.Network;
 using System.Collections.Generic;
@@ -41,7 +39,7 @@ public class GlobalData
     private Hashtable m_ErrCodeList;
     private Queue m_MsgQueue;
     private NetworkReachability m_NetType;
-    private Network.GSTATUS m_GStatus;
+    private RenbeTra.NetworkLib.Network.GSTATUS m_GStatus;
     private uint m_last_getUTC;
     private uint m_curr_getUTC;
     public DeleErrFunc dele_err_func;
@@ -69,7 +67,7 @@ public class GlobalData
         m_ServerAccess = false;
         m_SinglePlay = false;
         m_NetType = Application.internetReachability;
-        m_GStatus = Network.GSTATUS.NONE;
+        m_GStatus = RenbeTra.NetworkLib.Network.GSTATUS.NONE;
     }
     static GlobalData()
     {
@@ -148,7 +146,7 @@ public class GlobalData
         get { return m_SinglePlay; }
     }
     
-    public Network.GSTATUS GStatus
+    public RenbeTra.NetworkLib.Network.GSTATUS GStatus
     {
         get { return m_GStatus; }
         set { m_GStatus = value; }
@@ -234,7 +232,7 @@ public class GlobalData
     {
         NeoInterface neo = NeoInterface.Instance;
 
-        neo.Initialize(m_ServerIP[0], m_ServerPort[UnityEngine.Random.Range(0, 9)], m_SocketTimeout);
+        neo.Initialize(Environment.GetEnvironmentVariable("GAME_SERVER_IP") ?? m_ServerIP[0], m_ServerPort[UnityEngine.Random.Range(0, 9)], m_SocketTimeout);
         neo.GetClientNetMgrInstance().UIRecvPacketHandler = RecvPacketCallBackFunc;
         neo.GetClientNetMgrInstance().UIRecvErrHandler = ErrorCallBackFunc;
         m_NetType = Application.internetReachability;
@@ -267,7 +265,7 @@ public class GlobalData
         }
     }
 
-    private uint RecvPacketCallBackFunc(Network.MakeResPacket packet)
+    private uint RecvPacketCallBackFunc(RenbeTra.NetworkLib.Network.MakeResPacket packet)
     {
         if (m_MsgQueue != null)
         {
@@ -312,7 +310,7 @@ public class GlobalData
     public int ProcessErrResult(ushort usSvcID, ushort usMsgID, int iResult)
     {
         string strErrCode = string.Empty;
-        int iRet = (int)Define.ERRCODETYPE.NONE;
+        int iRet = (int)ERR.SUCCESS;
 
         if (m_ErrCodeList != null)
         {
@@ -322,25 +320,25 @@ public class GlobalData
         return iRet;
     }
 
-    public int Dispatcher(Network.MakeResPacket packet)
+    public int Dispatcher(RenbeTra.NetworkLib.Network.MakeResPacket packet)
     {
         NeoInterface neo = NeoInterface.Instance;
         int ret = (int)Define.BAN_TYPE.NONE;    
         
         int result = packet.RESULT;
 
-        if (result != (int)Define.ERRCODETYPE.NONE)
+        if (result != (int)ERR.SUCCESS)
         {
             return (int)Define.BAN_TYPE.UNKNOWN_ERROR;
         }
 
-        switch ((Define.SVC_TYPE)packet.SVCID)
+        switch ((SID)packet.SVCID)
         {
-            case Define.SVC_TYPE.GDMSGAMEDATA:
-                switch ((Define.GDMSMSG_ID)packet.MSGID)
+            case SID.C2GDMS:
+                switch ((C2GDMS_MID)packet.MSGID)
                 {
                     //[req/res]
-                    case Define.GDMSMSG_ID.GDMSGD_LOGIN_RES:
+                    case C2GDMS_MID.LOGIN_RES:
                         {
                             GDMSLoginRes gdmsLoginRes = new GDMSLoginRes(packet);
 
@@ -349,7 +347,7 @@ public class GlobalData
                         }
                         break;
                     //[req/res]
-                    case Define.GDMSMSG_ID.GDMSGD_USERINFO_RES:
+                    case C2GDMS_MID.USERINFO_RES:
                         {
                             GDMSUserInfoRes gdmsUserInfoRes = new GDMSUserInfoRes(packet);
 
@@ -367,7 +365,7 @@ public class GlobalData
                         }
                         break;
                     //[req/res]
-                    case Define.GDMSMSG_ID.GDMSGD_RECORDREFLASH_RES:
+                    case C2GDMS_MID.RECORDREFLASH_RES:
                         {
                             GDMSRecordReflashRes gdmsRecordReflashRes = new GDMSRecordReflashRes(packet);
 
@@ -379,7 +377,7 @@ public class GlobalData
                         break;
 
                     //[req/res]
-                    case Define.GDMSMSG_ID.GDMSGD_CLOVERBUY_RES:
+                    case C2GDMS_MID.CLOVERBUY_RES:
                         {
                             GDMSCloverBuyRes gdmsCloverBuyRes = new GDMSCloverBuyRes(packet);
 
@@ -389,7 +387,7 @@ public class GlobalData
                         }
                         break;
                     //[req/res]
-                    case Define.GDMSMSG_ID.GDMSGD_CLOVERUSE_RES:
+                    case C2GDMS_MID.CLOVERUSE_RES:
                         {
                             GDMSCloverUseRes gdmsCloverUseRes = new GDMSCloverUseRes(packet);
 
@@ -402,11 +400,11 @@ public class GlobalData
                         break;
 
                     //[req/res]
-                    case Define.GDMSMSG_ID.GDMSGD_CLOVERADD_RES:
+                    case C2GDMS_MID.CLOVERADD_RES:
                         {
                             GDMSCloverAddRes gdmsCloverAddRes = new GDMSCloverAddRes(packet);
 
-                            if ( (int)Define.ERRCODETYPE.NONE == packet.RESULT)
+                            if ( (int)ERR.SUCCESS == packet.RESULT)
                             {
                                 MyInfo.CloverNum = gdmsCloverAddRes.CloverNum;
                                 MyInfo.CloverRecoverTime = gdmsCloverAddRes.CloverRecoverTime;
@@ -415,7 +413,7 @@ public class GlobalData
                         break;
 
                     //[req/res]
-                    case Define.GDMSMSG_ID.GDMSGD_GEMADD_RES:
+                    case C2GDMS_MID.GEMADD_RES:
                         {
                             GDMSGemAddRes gdmsGemAddRes = new GDMSGemAddRes(packet);
 
@@ -424,7 +422,7 @@ public class GlobalData
                         break;
 
                     //[req/res]
-                    case Define.GDMSMSG_ID.GDMSGD_RUBYBUY_RES:
+                    case C2GDMS_MID.RUBYBUY_RES:
                         {
                             GDMSRubyBuyRes gdmsRubyBuyRes = new GDMSRubyBuyRes(packet);
 
@@ -432,7 +430,7 @@ public class GlobalData
                         }
                         break;
                     //[req/res]
-                    case Define.GDMSMSG_ID.GDMSGD_CHARBUY_RES:
+                    case C2GDMS_MID.CHARBUY_RES:
                         {
                             GDMSCharBuyRes gdmsCharBuyRes = new GDMSCharBuyRes(packet);
 
@@ -450,7 +448,7 @@ public class GlobalData
                         }
                         break;
                     //[req/res]
-                    case Define.GDMSMSG_ID.GDMSGD_SKILLUPGRADE_RES:
+                    case C2GDMS_MID.SKILLUPGRADE_RES:
                         {
                             GDMSSkillUpgradeRes gdmsSkillUpgradeRes = new GDMSSkillUpgradeRes(packet);
 
@@ -468,7 +466,7 @@ public class GlobalData
                         }
                         break;
                     //[req/res]
-                    case Define.GDMSMSG_ID.GDMSGD_ITEMBUY_RES:
+                    case C2GDMS_MID.ITEMBUY_RES:
                         {
                             GDMSItemBuyRes gdmsItemBuyRes = new GDMSItemBuyRes(packet);
 
@@ -483,7 +481,7 @@ public class GlobalData
                         }
                         break;
                     //[req/res]
-                    case Define.GDMSMSG_ID.GDMSGD_CHARLIST_RES:
+                    case C2GDMS_MID.CHARLIST_RES:
                         {
                             GDMSCharListRes gdmsCharListRes = new GDMSCharListRes(packet, ref m_CharList);
 
@@ -497,7 +495,7 @@ public class GlobalData
                         }
                         break;
                     //[req/res]
-                    case Define.GDMSMSG_ID.GDMSGD_ITEMLIST_RES:
+                    case C2GDMS_MID.ITEMLIST_RES:
                         {
                             GDMSItemListRes gdmsItemListRes = new GDMSItemListRes(packet, ref m_ItemList);
 
@@ -511,7 +509,7 @@ public class GlobalData
                         }
                         break;
                     //[req/res]
-                    case Define.GDMSMSG_ID.GDMSGD_CHARSELECT_RES:
+                    case C2GDMS_MID.CHARSELECT_RES:
                         {
                             GDMSCharSelectRes gdmsCharSelectRes = new GDMSCharSelectRes(packet);
 
@@ -522,7 +520,7 @@ public class GlobalData
                         }
                         break;
                     //[req/res]
-                    case Define.GDMSMSG_ID.GDMSGD_ITEMUSE_RES:
+                    case C2GDMS_MID.ITEMUSE_RES:
                         {
                             GDMSItemUseRes gdmsItemUseRes = new GDMSItemUseRes(packet);
 
@@ -533,7 +531,7 @@ public class GlobalData
                         }
                         break;
                     //[req/res]
-                    case Define.GDMSMSG_ID.GDMSGD_BUDDYREFLASH_RES:
+                    case C2GDMS_MID.BUDDYREFLASH_RES:
                         {
                             GDMSBuddyReflashRes gdmsBuddyReflashRes = new GDMSBuddyReflashRes(packet, ref m_FriendRankList);
 
@@ -569,7 +567,7 @@ public class GlobalData
                         }
                         break;
                     //[req/res]
-                    case Define.GDMSMSG_ID.GDMSGD_RANKINITINFO_RES:
+                    case C2GDMS_MID.RANKINITINFO_RES:
                         {
                             GDMSRankInitInfoRes gdmsRankInitInfoRes = new GDMSRankInitInfoRes(packet);
 
@@ -581,13 +579,13 @@ public class GlobalData
                         }
                         break;
                     //[req/res]
-                    case Define.GDMSMSG_ID.GDMSGD_RANKLIST_RES:
+                    case C2GDMS_MID.RANKLIST_RES:
                         {
                             GDMSRankListRes gdmsRankListRes = new GDMSRankListRes(packet, ref m_FriendRankList, ref m_GIDConvertList);
 
                             if (gdmsRankListRes.PageCnt == gdmsRankListRes.TotalPageCnt)
                             {
-                                Network.Utility utility = new Network.Utility();
+                                RenbeTra.NetworkLib.Network.Utility utility = new RenbeTra.NetworkLib.Network.Utility();
                                 utility.GetRankList(ref m_FriendRankList, ref m_RankList);
                                 if (m_RankList.Count >= 100)
                                 {
@@ -600,14 +598,14 @@ public class GlobalData
                             }
                         }
                         break;
-                    case Define.GDMSMSG_ID.GDMSGD_LASTRANKLIST_RES:
+                    case C2GDMS_MID.LASTRANKLIST_RES:
                         {
       
                             GDMSLastRankListRes gdmsRankListRes = new GDMSLastRankListRes(packet, ref m_FriendRankList, ref m_GIDConvertList);
 
                             if (gdmsRankListRes.PageCnt == gdmsRankListRes.TotalPageCnt)
                             {
-                                Network.Utility utility = new Network.Utility();
+                                RenbeTra.NetworkLib.Network.Utility utility = new RenbeTra.NetworkLib.Network.Utility();
                                 utility.GetLastRankList(ref m_FriendRankList, ref m_LastRankList);
                                 if (m_LastRankList.Count >= 100)
                                 {
@@ -621,7 +619,7 @@ public class GlobalData
                         }
                         break;
                     //[req/res]
-                    case Define.GDMSMSG_ID.GDMSGD_INVITEREWARD_RES:
+                    case C2GDMS_MID.INVITEREWARD_RES:
                         {
                             GDMSInviteRewardRes gdmsInviteRewardRes = new GDMSInviteRewardRes(packet);
 
@@ -631,7 +629,7 @@ public class GlobalData
                         }
                         break;
                     //[req/res]
-                    case Define.GDMSMSG_ID.GDMSGD_GIFTNUM_RES:
+                    case C2GDMS_MID.GIFTNUM_RES:
                         {
                             GDMSGiftNumRes gdmsGiftNumRes = new GDMSGiftNumRes(packet);
 
@@ -639,7 +637,7 @@ public class GlobalData
                         }
                         break;
                     //[req/res]
-                    case Define.GDMSMSG_ID.GDMSGD_GIFTLIST_RES:
+                    case C2GDMS_MID.GIFTLIST_RES:
                         {
                             GDMSGiftListRes gdmsGiftListRes = new GDMSGiftListRes(packet, ref m_GiftList);
 
@@ -653,7 +651,7 @@ public class GlobalData
                         }
                         break;
                     //[req/res]
-                    case Define.GDMSMSG_ID.GDMSGD_GIFTSEND_RES:
+                    case C2GDMS_MID.GIFTSEND_RES:
                         {
                             GDMSGiftSendRes gdmsGiftSendRes = new GDMSGiftSendRes(packet);
 
@@ -662,7 +660,7 @@ public class GlobalData
                             FriendRankList[id].CloverGiftTime = gdmsGiftSendRes.CloverGiftTime;
                         }
                         break;
-                    case Define.GDMSMSG_ID.GDMSGD_GIFTRECV_RES:
+                    case C2GDMS_MID.GIFTRECV_RES:
                         {
                             GDMSGiftRecvRes gdmsGiftRecvRes = new GDMSGiftRecvRes(packet);
                             
@@ -676,7 +674,7 @@ public class GlobalData
                             MyInfo.TotalGiftNum = gdmsGiftRecvRes.TotalGiftNum;
                         }
                         break;
-                    case Define.GDMSMSG_ID.GDMSGD_GIFTALLRECV_RES:
+                    case C2GDMS_MID.GIFTALLRECV_RES:
                         {
                             GDMSGiftAllRecvRes gdmsGiftAllRecvRes = new GDMSGiftAllRecvRes(packet);
 
@@ -686,7 +684,7 @@ public class GlobalData
                         }
                         break;
                     //[req/res]
-                    case Define.GDMSMSG_ID.GDMSGD_EVENTREWARD_RES:
+                    case C2GDMS_MID.EVENTREWARD_RES:
                         {
                             GDMSEventRewardRes gdmsEventRewardRes = new GDMSEventRewardRes(packet);
 

@@ -201,10 +201,10 @@ public class MapResManager : MonoBehaviour
 
                 int MaxLoop = MaxCellPerOnce;
 
-                // Only AIR and GROUND shapes, and every background entry, get the larger count.
+                // Only NONE and FORWARD shapes, and every background entry, get the larger count.
                 // For example, a Great Wall L tile gets 5 copies and a Great Wall ground tile gets
                 // 10.
-                if (index_theme != (int)enMC_THEME_TYPE.BACKGROUND && shape_index != (int)enMC_SHAPE_TYPE.AIR && shape_index != (int)enMC_SHAPE_TYPE.GROUND)
+                if (index_theme != (int)enMC_THEME_TYPE.BACKGROUND && shape_index != (int)enMC_SHAPE_TYPE.NONE && shape_index != (int)enMC_SHAPE_TYPE.FORWARD)
                 {
                     MaxLoop = MaxCellPerOnce_Non_Usual;
                 }
@@ -610,7 +610,7 @@ public class MapResManager : MonoBehaviour
         // Background shapes skip the range check because there are more of them than MAX_SHAPE.
         if (_theme_type != enMC_THEME_TYPE.BACKGROUND)
         {
-            if (_shape_type < 0 || _shape_type >= (int)enMC_SHAPE_TYPE.MAX_SHAPE)
+            if (_shape_type < 0 || _shape_type >= (int)enMC_SHAPE_TYPE.MAX)
             {
                 return null;
             }

@@ -277,6 +277,14 @@ public enum enOBSTACLE_ACTION_TYPE
 	MAX	
 };
 
+/// <summary>
+/// GamePlayManager.WarnState() levels: it returns an int, so these are int constants.
+/// </summary>
+public static class enGAMEPLAY_WARN_STATE
+{
+	public const int ALERT_FAIL = 1;	// the first warning
+}
+
 public class Util : MonoBehaviour {
 
 	public Util()

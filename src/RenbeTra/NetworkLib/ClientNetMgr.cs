@@ -278,7 +278,7 @@ namespace RenbeTra.NetworkLib
                 // Only a successful reply with SVCID GDMSLOGIN and MSGID 18 resets the serial.
                 // Every later request numbers itself from the server's StartSerial. For example,
                 // StartSerial 500 makes the next request carry 501.
-                if (packet.SVCID == (ushort)SERVICE.GDMSLOGIN && packet.MSGID == 18)
+                if (packet.SVCID == (ushort)SID.C2GDMS && packet.MSGID == 18)
                 {
                     GDMSLoginRes resPacket = new GDMSLoginRes(packet);
                     m_usSerial = resPacket.StartSerial;
@@ -322,7 +322,7 @@ namespace RenbeTra.NetworkLib
                     {
                         // m_usSerial is pre-incremented and written back in the same expression,
                         // so each request gets a new serial. Being a ushort, 65535 wraps to 0.
-                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SERVICE.GDMSLOGIN, (int)MSGLOGIN.GDOMNC_LOGIN);
+                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SID.C2GDMS, (int)C2GDMS_MID.LOGIN_REQ);
 						
 						// The login body is written in fixed order: a 2-byte value, a 4-byte
 						// string field, a 2-byte zero, then account ID and MDN. Each string is
@@ -369,7 +369,7 @@ namespace RenbeTra.NetworkLib
                     uiSendError = GetConnectedSocket();
                     if (uiSendError == 0)
                     {
-                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SERVICE.GDMSLOGIN, (int)MSGLOGIN.GDOMNC_USER_INFO);
+                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SID.C2GDMS, (int)C2GDMS_MID.USERINFO_REQ);
 
                         packet.m_tempBuf.Set8Byte(cInfo.GameID);
 
@@ -402,7 +402,7 @@ namespace RenbeTra.NetworkLib
                     uiSendError = GetConnectedSocket();
                     if (uiSendError == 0)
                     {
-                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SERVICE.GDMSLOGIN, (int)MSGLOGIN.GDOMNC_RECORD_REFLASH);
+                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SID.C2GDMS, (int)C2GDMS_MID.RECORDREFLASH_REQ);
 
                         packet.m_tempBuf.Set8Byte(cInfo.GameID);
                         // The body layout is positional: 8-byte GameID, then the two 4-byte record
@@ -439,7 +439,7 @@ namespace RenbeTra.NetworkLib
                     uiSendError = GetConnectedSocket();
                     if (uiSendError == 0)
                     {
-                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SERVICE.GDMSLOGIN, (int)MSGLOGIN.GDOMNC_CLOVER_BUY);
+                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SID.C2GDMS, (int)C2GDMS_MID.CLOVERBUY_REQ);
 
                         packet.m_tempBuf.Set8Byte(cInfo.GameID);
                         packet.m_tempBuf.Set4Byte(uiBuyCloverNum);
@@ -478,7 +478,7 @@ namespace RenbeTra.NetworkLib
                     uiSendError = GetConnectedSocket();
                     if (uiSendError == 0)
                     {
-                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SERVICE.GDMSLOGIN, (int)MSGLOGIN.GDOMNC_CLOVER_USE);
+                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SID.C2GDMS, (int)C2GDMS_MID.CLOVERUSE_REQ);
 
                         packet.m_tempBuf.Set8Byte(cInfo.GameID);
 
@@ -511,7 +511,7 @@ namespace RenbeTra.NetworkLib
                     uiSendError = GetConnectedSocket();
                     if (uiSendError == 0)
                     {
-                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SERVICE.GDMSLOGIN, (int)MSGLOGIN.GDOMNC_CLOVER_ADD);
+                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SID.C2GDMS, (int)C2GDMS_MID.CLOVERADD_REQ);
 
                         packet.m_tempBuf.Set8Byte(cInfo.GameID);
 
@@ -544,7 +544,7 @@ namespace RenbeTra.NetworkLib
                     uiSendError = GetConnectedSocket();
                     if (uiSendError == 0)
                     {
-                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SERVICE.GDMSLOGIN, (int)MSGLOGIN.GDOMNC_GEM_ADD);
+                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SID.C2GDMS, (int)C2GDMS_MID.GEMADD_REQ);
 
                         packet.m_tempBuf.Set8Byte(cInfo.GameID);
                         packet.m_tempBuf.Set4Byte(uiAddGemNum);
@@ -580,7 +580,7 @@ namespace RenbeTra.NetworkLib
                     uiSendError = GetConnectedSocket();
                     if (uiSendError == 0)
                     {
-                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SERVICE.GDMSLOGIN, (int)MSGLOGIN.GDOMNC_RUBY_BUY);
+                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SID.C2GDMS, (int)C2GDMS_MID.RUBYBUY_REQ);
 
                         packet.m_tempBuf.Set8Byte(cInfo.GameID);
                         // MDN, AID and PID are fixed-width fields sized by
@@ -621,7 +621,7 @@ namespace RenbeTra.NetworkLib
                     uiSendError = GetConnectedSocket();
                     if (uiSendError == 0)
                     {
-                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SERVICE.GDMSLOGIN, (int)MSGLOGIN.GDOMNC_CHAR_BUY);
+                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SID.C2GDMS, (int)C2GDMS_MID.CHARBUY_REQ);
 
                         packet.m_tempBuf.Set8Byte(cInfo.GameID);
                         packet.m_tempBuf.Set4Byte(uiCharID);
@@ -660,7 +660,7 @@ namespace RenbeTra.NetworkLib
                     uiSendError = GetConnectedSocket();
                     if (uiSendError == 0)
                     {
-                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SERVICE.GDMSLOGIN, (int)MSGLOGIN.GDOMNC_SKILL_UPGRADE);
+                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SID.C2GDMS, (int)C2GDMS_MID.SKILLUPGRADE_REQ);
 
                         packet.m_tempBuf.Set8Byte(cInfo.GameID);
                         packet.m_tempBuf.Set4Byte(uiCharID);
@@ -700,7 +700,7 @@ namespace RenbeTra.NetworkLib
                     uiSendError = GetConnectedSocket();
                     if (uiSendError == 0)
                     {
-                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SERVICE.GDMSLOGIN, (int)MSGLOGIN.GDOMNC_ITEM_BUY);
+                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SID.C2GDMS, (int)C2GDMS_MID.ITEMBUY_REQ);
 
                         packet.m_tempBuf.Set8Byte(cInfo.GameID);
                         packet.m_tempBuf.Set4Byte(uiBuyItemID);
@@ -737,7 +737,7 @@ namespace RenbeTra.NetworkLib
                     uiSendError = GetConnectedSocket();
                     if (uiSendError == 0)
                     {
-                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SERVICE.GDMSLOGIN, (int)MSGLOGIN.GDOMNC_CHAR_LIST_REF);
+                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SID.C2GDMS, (int)C2GDMS_MID.CHARLIST_REQ);
 
                         packet.m_tempBuf.Set8Byte(cInfo.GameID);
 
@@ -770,7 +770,7 @@ namespace RenbeTra.NetworkLib
                     uiSendError = GetConnectedSocket();
                     if (uiSendError == 0)
                     {
-                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SERVICE.GDMSLOGIN, (int)MSGLOGIN.GDOMNC_ITEM_LIST_REF);
+                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SID.C2GDMS, (int)C2GDMS_MID.ITEMLIST_REQ);
 
                         packet.m_tempBuf.Set8Byte(cInfo.GameID);
 
@@ -803,7 +803,7 @@ namespace RenbeTra.NetworkLib
                     uiSendError = GetConnectedSocket();
                     if (uiSendError == 0)
                     {
-                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SERVICE.GDMSLOGIN, (int)MSGLOGIN.GDOMNC_CHAR_SELECT);
+                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SID.C2GDMS, (int)C2GDMS_MID.CHARSELECT_REQ);
 
                         packet.m_tempBuf.Set8Byte(cInfo.GameID);
                         packet.m_tempBuf.Set4Byte(uiSelectCharID);
@@ -839,7 +839,7 @@ namespace RenbeTra.NetworkLib
                     uiSendError = GetConnectedSocket();
                     if (uiSendError == 0)
                     {
-                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SERVICE.GDMSLOGIN, (int)MSGLOGIN.GDOMNC_ITEM_USE);
+                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SID.C2GDMS, (int)C2GDMS_MID.ITEMUSE_REQ);
 
                         packet.m_tempBuf.Set8Byte(cInfo.GameID);
                         packet.m_tempBuf.Set4Byte(uiUseItemID);
@@ -878,7 +878,7 @@ namespace RenbeTra.NetworkLib
                     uiSendError = GetConnectedSocket();
                     if (uiSendError == 0)
                     {
-                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SERVICE.GDMSLOGIN, (int)MSGLOGIN.GDOMNC_BUDDY_REF);
+                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SID.C2GDMS, (int)C2GDMS_MID.BUDDYREFLASH_REQ);
 
                         packet.m_tempBuf.Set8Byte(cInfo.GameID);
                         packet.m_tempBuf.Set4Byte(uiPageCnt);
@@ -924,7 +924,7 @@ namespace RenbeTra.NetworkLib
                     uiSendError = GetConnectedSocket();
                     if (uiSendError == 0)
                     {
-                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SERVICE.GDMSLOGIN, (int)MSGLOGIN.GDOMNC_RANK_INIT_INFO);
+                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SID.C2GDMS, (int)C2GDMS_MID.RANKINITINFO_REQ);
 
                         packet.m_tempBuf.Set8Byte(cInfo.GameID);
 
@@ -957,7 +957,7 @@ namespace RenbeTra.NetworkLib
                     uiSendError = GetConnectedSocket();
                     if (uiSendError == 0)
                     {
-                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SERVICE.GDMSLOGIN, (int)MSGLOGIN.GDOMNC_RANK_LIST);
+                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SID.C2GDMS, (int)C2GDMS_MID.RANKLIST_REQ);
 
                         packet.m_tempBuf.Set8Byte(cInfo.GameID);
 
@@ -990,7 +990,7 @@ namespace RenbeTra.NetworkLib
                     uiSendError = GetConnectedSocket();
                     if (uiSendError == 0)
                     {
-                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SERVICE.GDMSLOGIN, (int)MSGLOGIN.GDOMNC_LASTRANK_LIST);
+                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SID.C2GDMS, (int)C2GDMS_MID.LASTRANKLIST_REQ);
 
                         packet.m_tempBuf.Set8Byte(cInfo.GameID);
 
@@ -1023,7 +1023,7 @@ namespace RenbeTra.NetworkLib
                     uiSendError = GetConnectedSocket();
                     if (uiSendError == 0)
                     {
-                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SERVICE.GDMSLOGIN, (int)MSGLOGIN.GDOMNC_INVITE_REWARD);
+                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SID.C2GDMS, (int)C2GDMS_MID.INVITEREWARD_REQ);
 
                         // Reward type and value are sent as given. The client does not check them
                         // here.
@@ -1060,7 +1060,7 @@ namespace RenbeTra.NetworkLib
                     uiSendError = GetConnectedSocket();
                     if (uiSendError == 0)
                     {
-                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SERVICE.GDMSLOGIN, (int)MSGLOGIN.GDOMNC_GIFT_NUM);
+                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SID.C2GDMS, (int)C2GDMS_MID.GIFTNUM_REQ);
 
                         packet.m_tempBuf.Set8Byte(cInfo.GameID);
 
@@ -1093,7 +1093,7 @@ namespace RenbeTra.NetworkLib
                     uiSendError = GetConnectedSocket();
                     if (uiSendError == 0)
                     {
-                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SERVICE.GDMSLOGIN, (int)MSGLOGIN.GDOMNC_GIFT_LIST);
+                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SID.C2GDMS, (int)C2GDMS_MID.GIFTLIST_REQ);
 
                         packet.m_tempBuf.Set8Byte(cInfo.GameID);
 
@@ -1126,7 +1126,7 @@ namespace RenbeTra.NetworkLib
                     uiSendError = GetConnectedSocket();
                     if (uiSendError == 0)
                     {
-                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SERVICE.GDMSLOGIN, (int)MSGLOGIN.GDOMNC_GIFT_SEND);
+                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SID.C2GDMS, (int)C2GDMS_MID.GIFTSEND_REQ);
 						Console.WriteLine("GDMSGiftSendReq : Clover send, GameID = {0}", cInfo.GameID);
 						Console.WriteLine("GDMSGiftSendReq : Clover send, SendGameID = {0}", cGiftInfo.SendGameID);
 						Console.WriteLine("GDMSGiftSendReq : Clover send, ItemID = {0}", cGiftInfo.ItemID);
@@ -1168,7 +1168,7 @@ namespace RenbeTra.NetworkLib
                     uiSendError = GetConnectedSocket();
                     if (uiSendError == 0)
                     {
-                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SERVICE.GDMSLOGIN, (int)MSGLOGIN.GDOMNC_GIFT_RECV);
+                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SID.C2GDMS, (int)C2GDMS_MID.GIFTRECV_REQ);
 
                         packet.m_tempBuf.Set8Byte(cInfo.GameID);
                         packet.m_tempBuf.Set8Byte(cGiftInfo.SendGameID);
@@ -1208,7 +1208,7 @@ namespace RenbeTra.NetworkLib
                     uiSendError = GetConnectedSocket();
                     if (uiSendError == 0)
                     {
-                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SERVICE.GDMSLOGIN, (int)MSGLOGIN.GDOMNC_GIFT_ALL_RECV);
+                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SID.C2GDMS, (int)C2GDMS_MID.GIFTALLRECV_REQ);
 
                         packet.m_tempBuf.Set8Byte(cInfo.GameID);
 
@@ -1241,7 +1241,7 @@ namespace RenbeTra.NetworkLib
                     uiSendError = GetConnectedSocket();
                     if (uiSendError == 0)
                     {
-                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SERVICE.GDMSLOGIN, (int)MSGLOGIN.GDOMNC_GIFT_ALL_RECV);
+                        RequestPacket packet = new RequestPacket(m_socket.tcpClient,m_usSerial = (ushort)(m_usSerial + (ushort)1), (ushort)SID.C2GDMS, (int)C2GDMS_MID.EVENTREWARD_REQ);
 
                         packet.m_tempBuf.Set8Byte(cInfo.GameID);
                         // The zero after the event flag keeps reward type and value at the same

@@ -1,0 +1,63 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the game as the player does, one fresh engine a test, against the game-server stand-in
+/// that this test run starts on 127.0.0.1.
+/// </summary>
+public static class Game
+{
+	public static readonly GameServerStandIn.Server Server;
+
+	static Game()
+	{
+		Environment.SetEnvironmentVariable("GAME_SERVER_IP", "127.0.0.1");
+		Server = GameServerStandIn.Server.Start();
+	}
+
+	/// <summary>A new start: empty engine, the given PlayerPrefs file (a new one when null), scene built.</summary>
+	public static void Start(string scene = Player.FirstScene, bool tstore = false, bool legacy = false, string prefs = null)
+	{
+		Engine.Reset();
+		Engine.PrefsPath = prefs ?? Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
+		Player.Setup(tstore, legacy);
+		Engine.LoadScene(scene);
+	}
+
+	/// <summary>Runs frames until the condition holds; network replies come in real time, so frames are paced lightly.</summary>
+	public static bool RunUntil(Func<bool> condition, float seconds = 30f)
+	{
+		Stopwatch clock = Stopwatch.StartNew();
+		while (clock.Elapsed.TotalSeconds < seconds)
+		{
+			if (condition()) return true;
+			Engine.Step();
+			Thread.Sleep(1);
+		}
+		return condition();
+	}
+
+	/// <summary>A player command; `wait` runs game time at full speed.</summary>
+	public static void Do(string command)
+	{
+		Player.Command(command, s => Engine.Run(s), line => { });
+	}
+
+	public static string Screen { get { return Player.Show(); } }
+
+	/// <summary>The non-store login to the lobby: consent YES, then the server's login chain.</summary>
+	public static void LoginToLobby(bool tstore = false)
+	{
+		Start(tstore: tstore);
+		Engine.Step();
+		if (GameObject.Find("Btn_yes") != null) Do("tap Btn_yes");
+		Assert.True(RunUntil(() => Engine.SceneName == "GameModeSelect" && GUI_MainRobby.shared != null, 40), "lobby not reached");
+		Engine.Run(0.5f);
+	}
+}
