@@ -69,9 +69,17 @@ public static partial class Player
 		Engine.SetMouse(false, to); Engine.Step();
 	}
 
-	/// <summary>An active object by name or path, else the first of that name anywhere in the scene.</summary>
+	/// <summary>An active object by name or path, else the first of that name anywhere in the scene; NAME#N: the Nth of that name (rows cloned from one prefab).</summary>
 	public static GameObject FindAny(string name)
 	{
+		int hash = name.LastIndexOf('#');
+		if (hash > 0)
+		{
+			List<GameObject> all = new List<GameObject>();
+			foreach (GameObject root in Engine.Roots()) SearchAll(root.transform, name.Substring(0, hash), all);
+			int n = int.Parse(name.Substring(hash + 1));
+			return n >= 1 && n <= all.Count ? all[n - 1] : null;
+		}
 		GameObject go = GameObject.Find(name);
 		if (go != null) return go;
 		foreach (GameObject root in Engine.Roots())
@@ -80,6 +88,12 @@ public static partial class Player
 			if (t != null) return t.gameObject;
 		}
 		return null;
+	}
+
+	static void SearchAll(Transform t, string name, List<GameObject> found)
+	{
+		if (t.name == name) found.Add(t.gameObject);
+		for (int i = 0; i < t.childCount; i++) SearchAll(t.GetChild(i), name, found);
 	}
 
 	static Transform Search(Transform t, string name)
@@ -114,7 +128,7 @@ public static partial class Player
 		UILabel label = t.GetComponent<UILabel>();
 		if (label != null && label.enabled && !string.IsNullOrEmpty(label.text)) sb.Append(path + ": " + label.text + "\n");
 		UISprite sprite = t.GetComponent<UISprite>();
-		if (sprite != null && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName)) sb.Append(path + " [" + sprite.spriteName + "]\n");
+		if (sprite != null && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName)) sb.Append(path + " [" + sprite.spriteName + "]" + (sprite is UIFilledSprite ? " fill " + ((UIFilledSprite)sprite).fillAmount : "") + "\n");
 		for (int i = 0; i < t.childCount; i++) Print(t.GetChild(i), path, offset, sb);
 	}
 

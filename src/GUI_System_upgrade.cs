@@ -240,13 +240,13 @@ public class GUI_System_upgrade : MonoBehaviour {
     {
         if (GlobalData._GData.CharList.ContainsKey(uiCharID))
         {
-            // This order (Sprinter, Taichi, Taoist, Strike, Ginseng) differs from the order
-            // SetItemField uses for slots 2 and 4; levels map by index i.
+            // Same slot order as SetItemField (Sprinter, Taichi, Ginseng, Strike, Taoist); levels
+            // map by index i.
             int[] ListLevel = { GlobalData._GData.CharList[uiCharID].SprinterLevel,
                                 GlobalData._GData.CharList[uiCharID].TaichiLevel,
-                                GlobalData._GData.CharList[uiCharID].TaoistLevel,
+                                GlobalData._GData.CharList[uiCharID].GinsengLevel,
                                 GlobalData._GData.CharList[uiCharID].StrikeLevel, 
-                                GlobalData._GData.CharList[uiCharID].GinsengLevel };
+                                GlobalData._GData.CharList[uiCharID].TaoistLevel };
 
             // UpgradeData must have at most five entries, or ListLevel[i] goes out of range.
             for (int i = 0; i < UpgradeData.Length; i++)

@@ -144,7 +144,7 @@ public class ObstacleCollision_HitItem : MonoBehaviour
         m_pos_self = new Vector2( transform.position.x + m_vOffset.x, transform.position.z + m_vOffset.z );
         m_pos_char = new Vector2( Tr_RunningPivot.position.x , Tr_RunningPivot.position.z );
 
-        Vector3 _vDelta = m_pos_self - m_pos_char;
+        Vector3 _vDelta = new Vector3( m_pos_self.x - m_pos_char.x, 0.0f, m_pos_self.y - m_pos_char.y );
         
         // When the obstacle still lies mostly in its original direction from the pivot (cosine
         // above 0.3), the ranges are widened by 2. Once the runner has passed it, no extra range

@@ -27,6 +27,8 @@ public static class Game
 		Engine.Reset();
 		Engine.PrefsPath = prefs ?? Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
 		Player.Setup(tstore, legacy);
+		// A new process makes the clover timer in GlobalData's static constructor; Reset destroyed the last one.
+		if (GlobalData._GData != null) CloverRequestTimer.GetShared();
 		Engine.LoadScene(scene);
 	}
 

@@ -1,0 +1,36 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The first scene as the player builds it: data-charge consent, the login step, the back key.</summary>
+public class LogoTests
+{
+	[Fact]
+	public void ConsentIsAskedOnceAndYesStartsTheLogin()
+	{
+		string prefs = Path.GetTempFileName();
+		Game.Start(prefs: prefs);
+		Engine.Step();
+		Assert.Contains("동의하시면 YES", Game.Screen);
+		Game.Do("tap Btn_yes");
+		Assert.Equal(1, PlayerPrefs.GetInt("new_start_popup"));
+		Assert.Contains("[logo_company]", Game.Screen);
+
+		Game.Start(prefs: prefs);
+		Engine.Step();
+		Assert.DoesNotContain("Btn_yes", Game.Screen);
+		Assert.Contains("[logo_company]", Game.Screen);
+	}
+
+	[Fact]
+	public void EscapeTwiceWithinThreeSecondsQuits()
+	{
+		Game.Start();
+		Game.Do("key Escape");
+		Game.Do("wait 3.5");
+		Game.Do("key Escape");
+		Assert.False(Engine.QuitRequested);
+		Game.Do("key Escape");
+		Assert.True(Engine.QuitRequested);
+	}
+}

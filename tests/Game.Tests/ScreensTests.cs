@@ -1,0 +1,231 @@
+using System;
+using System.Reflection;
+using RenbeTra.NetworkLib;
+using TStoreStandIn;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The screens outside the lobby and the run: store sign-in, profile, settings, invitations, credit, the older UI layer.</summary>
+public class ScreensTests
+{
+	static GameCenter Store { get { return StoreSdk.GameCenter; } }
+	static MyInfo Me { get { return GlobalData._GData.MyInfo; } }
+	static long Wealth { get { return (long)Me.CloverNum + Me.GemNum + Me.RubyNum; } }
+
+	static void Tap(string name, float wait = 0.3f)
+	{
+		Game.Do("tap " + name);
+		Game.Do("wait " + wait);
+	}
+
+	static bool Scene(string name, float seconds = 5) { return Game.RunUntil(() => Engine.SceneName == name, seconds); }
+
+	[Fact]
+	public void StoreLoginFillsProfileAndFriendListsThenReachesLobby()
+	{
+		Game.LoginToLobby(tstore: true);
+		Assert.Equal("user01", Me.UserAccountID);
+		Assert.Equal("Runner01", Me.UserNickName);
+		Assert.Equal("Y", GlobalData._GData.FriendRankList["user01"].FriendIsMine);
+		Assert.True(GlobalData._GData.FriendRankList.ContainsKey("friend01"));
+		Assert.False(GlobalData._GData.FriendRankList.ContainsKey("newbie01"));
+		Assert.Equal("newbie01", GlobalData._GData.FriendInviteList["01000000004"].FriendID);
+	}
+
+	[Fact]
+	public void NonMemberTicksAgreementJoinsAndSignsInAgain()
+	{
+		Environment.SetEnvironmentVariable("TSTORE_USER", "newbie01");
+		try { Game.Start(tstore: true); }
+		finally { Environment.SetEnvironmentVariable("TSTORE_USER", null); }
+		Engine.Step();
+		Game.Do("tap Btn_yes");
+		Assert.True(Game.RunUntil(() => Game.Screen.Contains("[agreement_page]"), 10));
+		Tap("Btn_Click_Agreement", 2.5f);
+		Assert.False(Store.Me.Member);
+		Game.Do("tap Btn_Click_Check");
+		Tap("Btn_Click_Agreement", 2.5f);
+		Assert.Contains("T Store 가입 성공", Store.Toasts);
+		Assert.True(Game.RunUntil(() => Engine.SceneName == "GameModeSelect", 40));
+		Assert.Equal("newbie01", Me.UserAccountID);
+	}
+
+	[Fact]
+	public void ConsentNoShowsToastAndQuits()
+	{
+		Game.Start(tstore: true);
+		Engine.Step();
+		Game.Do("tap Btn_no");
+		Engine.Step();
+		Assert.Equal("게임이 종료됩니다.", Store.LastToast);
+		Assert.True(Engine.QuitRequested);
+	}
+
+	static void OpenProfile()
+	{
+		Game.LoginToLobby(tstore: true);
+		Tap("Btn_bottom_btn_setting");
+		Tap("Btn_Profile_Change");
+		Assert.Equal("ProfileModify", Engine.SceneName);
+	}
+
+	[Fact]
+	public void ProfileNameChangeIsSentAndBackReturnsToLobby()
+	{
+		OpenProfile();
+		Assert.Contains("NameOutput: Runner01", Game.Screen);
+		Player.FindAny("NameOutput").GetComponent<UILabel>().text = "Sprinter7";
+		Tap("Btn_click_modify_profile");
+		Assert.Equal("Sprinter7", Store.Me.Nickname);
+		Assert.Equal("Sprinter7", Me.UserNickName);
+		Tap("Btn_back");
+		Assert.True(Scene("GameModeSelect"));
+	}
+
+	[Fact]
+	public void ProfilePictureFromCommonList()
+	{
+		OpenProfile();
+		Tap("Btn_click_modify_profile_img");
+		Assert.Contains("Btn_click_default_ImgeSelect", Game.Screen);
+		Assert.Equal(3, GUI_System_load_default_img.shared.transform.childCount);
+		Tap("Btn_click_default_ImgeSelect");
+		Assert.Equal("", Store.Me.ImageId);
+		Tap("item_profile(Clone)");
+		Tap("Btn_click_default_ImgeSelect");
+		Assert.Equal("1", Store.Me.ImageId);
+		Assert.Equal("기본 이미지 설정 성공", Store.LastToast);
+		Tap("Btn_back");
+		Assert.Contains("NameOutput", Game.Screen);
+		Tap("Btn_back");
+		Assert.True(Scene("GameModeSelect"));
+	}
+
+	[Fact]
+	public void GameMessagesOffThenOn()
+	{
+		Game.LoginToLobby(tstore: true);
+		Tap("Btn_bottom_btn_setting");
+		Tap("Btn_AutoMessage_OnOff");
+		Assert.Equal("N", Store.Me.MessageYN);
+		Assert.Equal("N", Me.UserMessageYN);
+		Assert.Equal(1, PlayerPrefs.GetInt("Btn_AutoMessage_OnOff"));
+		Tap("Btn_AutoMessage_OnOff");
+		Assert.Equal("Y", Me.UserMessageYN);
+		Assert.Equal(0, PlayerPrefs.GetInt("Btn_AutoMessage_OnOff"));
+	}
+
+	[Fact]
+	public void GameCenterLogoutUnlinksAndQuits()
+	{
+		Game.LoginToLobby(tstore: true);
+		Tap("Btn_bottom_btn_setting");
+		Tap("Btn_GameCenter_Logout");
+		Assert.False(Engine.QuitRequested);
+		Game.Do("tap Btn_yes");
+		Engine.Step();
+		Engine.Step();
+		Assert.False(Store.Me.Linked);
+		Assert.True(Engine.QuitRequested);
+	}
+
+	[Fact]
+	public void InvitingFriendsRewardsOnlyOnce()
+	{
+		Environment.SetEnvironmentVariable("TSTORE_USER", "friend02");	// an account no other test invites with
+		try { Game.LoginToLobby(tstore: true); }
+		finally { Environment.SetEnvironmentVariable("TSTORE_USER", null); }
+		Tap("Btn_bottom_btn_character");
+		Assert.Contains("invitation_item(Clone)/compUserName: Runner01", Game.Screen);
+		long before = Wealth;
+		Tap("Btn_send_invitation");
+		Assert.True(Game.RunUntil(() => Wealth > before, 5));
+		Assert.Contains("user01", Store.Me.Invited);
+		long after = Wealth;
+		Tap("Btn_send_invitation#2", 1);
+		Assert.Contains("friend01", Store.Me.Invited);
+		Assert.Equal(after, Wealth);
+	}
+
+	[Fact]
+	public void CreditReturnsToLobby()
+	{
+		Game.LoginToLobby();
+		Tap("Btn_bottom_btn_setting");
+		Tap("Btn_credit");
+		Assert.Equal("Credit", Engine.SceneName);
+		Tap("Btn_return");
+		Assert.True(Scene("GameModeSelect") && GUI_MainRobby.shared != null);
+	}
+
+	[Fact]
+	public void LegacySinglePlayMenuAndStores()
+	{
+		Game.Start("GameModeSelect", legacy: true);
+		PlayerPrefs.SetInt("GuestCloverNum", 3);
+		Engine.Step();
+		Tap("SingleButton", 0.5f);
+		Assert.Equal("SingleMainMenu", Engine.SceneName);
+		Assert.True(GlobalData._GData.SinglePlay);
+		Assert.Equal(3, Me.GuestCloverNum);
+		Tap("Btn_CloverStore");
+		Assert.Equal("CloverStore", Engine.SceneName);
+		Tap("Btn_Close");
+		Tap("Btn_RubyStore");
+		Assert.Equal("RubyStore", Engine.SceneName);
+		Tap("Btn_Close");
+		Assert.Equal("SingleMainMenu", Engine.SceneName);
+	}
+
+	[Fact]
+	public void LegacyEmailLoginSendsOnlyWellFormedInput()
+	{
+		Game.Start("GameModeSelect", legacy: true);
+		Engine.Step();
+		Tap("MultiButton", 1.2f);
+		Assert.Equal("E_MailLogIn", Engine.SceneName);
+		Me.GameID = 0;
+		Tap("Btn_GameStart");
+		Player.FindAny("E_MailInput").GetComponent<UILabel>().text = "달리기@mail.example";
+		Player.FindAny("PassWordInput").GetComponent<UILabel>().text = "run1234";
+		Tap("Btn_GameStart");
+		Assert.False(Game.RunUntil(() => Me.GameID != 0, 1.5f));
+		Player.FindAny("E_MailInput").GetComponent<UILabel>().text = "runner@mail.example";
+		Tap("Btn_GameStart");
+		Assert.True(Game.RunUntil(() => Me.GameID != 0, 10));
+	}
+
+	[Fact]
+	public void LegacyConfigureAndAccountGoBack()
+	{
+		Game.Start("MultiMainMenu", legacy: true);
+		GlobalData._GData.SinglePlay = false;
+		Engine.Step();
+		Tap("Btn_Option");
+		Assert.Equal("ConfigureBase", Engine.SceneName);
+		Tap("Btn_Account");
+		Assert.Equal("AccountEdit", Engine.SceneName);
+		Tap("Btn_Exit");
+		Assert.Equal("MultiMainMenu", Engine.SceneName);
+	}
+
+	[Fact]
+	public void LegacyInfoEditChecksNicknameBeforeGender()
+	{
+		Game.Start("AccountEdit", legacy: true);
+		Engine.Step();
+		MyInfoEdit_GUI edit = Player.FindAny("MyInfoEdit_GUI").GetComponent<MyInfoEdit_GUI>();
+		Func<string, object> field = f => typeof(MyInfoEdit_GUI).GetField(f, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(edit);
+		Player.FindAny("Checkbox_Man").GetComponent<UICheckbox>().isChecked = true;
+		UILabel nick = Player.FindAny("E_NickNameEdit").GetComponent<UILabel>();
+		Tap("Btn_EditOK");
+		Assert.Equal("", field("m_NickNameStr"));
+		nick.text = "달리기";
+		Tap("Btn_EditOK");
+		Assert.Equal(0, field("m_Gender"));
+		nick.text = "Runner7";
+		Tap("Btn_EditOK");
+		Assert.Equal("Runner7", field("m_NickNameStr"));
+		Assert.Equal(1, field("m_Gender"));
+	}
+}
