@@ -41,7 +41,7 @@ public static partial class Player
 		("COMMON/OBS_LYING_BAMBOO", enOBSTACLE_TYPE.OBS_LYING_BAMBOO, enOBSTACLE_ACTION_TYPE.JUMP_SLIDING, enOBSTACLE_WARN_TYPE.WARNING, 0, 4),
 		("COMMON/OBS_LINE", enOBSTACLE_TYPE.OBS_LINE, enOBSTACLE_ACTION_TYPE.JUMP_SLIDING, enOBSTACLE_WARN_TYPE.WARNING, 0, 4),
 		("COMMON/OBS_LEAN_BAMBOO", enOBSTACLE_TYPE.OBS_LEAN_BAMBOO, enOBSTACLE_ACTION_TYPE.SLIDING, enOBSTACLE_WARN_TYPE.WARNING, 0, 4),
-		("COMMON/OBS_CART", enOBSTACLE_TYPE.OBS_CART, enOBSTACLE_ACTION_TYPE.AVOID, enOBSTACLE_WARN_TYPE.WARNING, 1.15f, 1.7f),
+		("COMMON/OBS_CART", enOBSTACLE_TYPE.OBS_CART, enOBSTACLE_ACTION_TYPE.NONE, enOBSTACLE_WARN_TYPE.WARNING, 1.15f, 1.7f),
 	};
 
 	static readonly (string name, enOBSTACLE_TYPE type, enEFFECT_TYPE effect)[] HitObstacles =
@@ -210,7 +210,6 @@ public static partial class Player
 			for (int i = 1; i <= 3; i++) Sound("Character/Sound/" + who + "/CharacterHitSound" + i);
 		}
 		foreach (var clip in BoarClips) Clip("Character/Animation/WildBoar/" + clip.name, clip.length);
-		Sound("BGM/InGame_BGM");
 
 		Asset("Map/Load/NONE_TYPE", () => Tile("NONE_TYPE", enMC_THEME_TYPE.NONE, 10f));
 		for (int t = 0; t < Themes.Length; t++)

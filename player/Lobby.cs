@@ -1,6 +1,5 @@
 // The lobby, "GameModeSelect" (notes/scenes.md §1.2), and the prefabs it loads (§3): the live lobby
 // scripts with the inspector data they read. Art stays blank: sprites carry only their names.
-using System;
 using UnityEngine;
 
 public static partial class Player
@@ -16,18 +15,17 @@ public static partial class Player
 		GUI_MainRobby robby = Add<GUI_MainRobby>("GUI_MainRobby", ui);
 		GUI_Main_Store_Select select = Add<GUI_Main_Store_Select>("GUI_Main_Store_Select", ui);
 
-		// top bar: clovers, timer, money, charge buttons
+		// top bar: clovers, timer, money, ruby button
 		GameObject top = Obj("TopBar", ui);
 		for (int i = 0; i < 5; i++) Sprite("clover_back_" + i, top, "clover").AddComponent<NGUIHelper_Mono_Trigger>();
 		robby.Notice_CloverRemain = Label("Notice_CloverRemain", top, "");
 		robby.Notice_CloverAdd = Label("Notice_CloverAdd", top, "");
-		Button("Btn_click_Clover_charge", top, robby.gameObject, "Btn_click_Clover_charge");
 		GUI_Money_Display money = Add<GUI_Money_Display>("GUI_Money_Display", top);
 		money.compGemPrice = Label("compGemPrice", money.gameObject, "");
 		money.compRubyPrice = Label("compRubyPrice", money.gameObject, "");
 		Button("Btn_top_btn_ruby_buy", top, select.gameObject, "Btn_top_btn_ruby_buy");
 
-		// main page: ranking (or the clover shop), start and store buttons
+		// main page: ranking (or the clover shop), start, store and clover-charge buttons
 		select.goMainPage = Obj("MainPage", ui);
 		robby.goMainPage = Obj("Ranking", select.goMainPage);
 		robby.Notice_RankingReset = Label("Notice_RankingReset", robby.goMainPage, "");
@@ -42,6 +40,7 @@ public static partial class Player
 		Button("Btn_click_Store", robby.goBtnStartStore, robby.gameObject, "Btn_click_Store");
 		Button("Btn_click_Ruby_charge", robby.goBtnStartStore, robby.gameObject, "Btn_click_Ruby_charge");
 		robby.goBackButton = Button("Btn_clover_back", select.goMainPage, robby.gameObject, "SelMainPage");
+		Button("Btn_click_Clover_charge", select.goMainPage, robby.gameObject, "Btn_click_Clover_charge");   // on the main page: it only swaps the main page's content
 
 		BuildStore(select, ui);
 		BuildSetting(select, ui);

@@ -31,7 +31,9 @@ public static partial class Player
 		Engine.RegisterAsset("GUI/Profile/item_profile", () =>
 		{
 			GameObject go = Obj("item_profile", null, typeof(UITexture), typeof(GUI_Parts_default_img_item), typeof(BoxCollider), typeof(ButtonMessage));
-			go.GetComponent<ButtonMessage>().functionName = "Btn_click_default_img";
+			ButtonMessage button = go.GetComponent<ButtonMessage>();
+			button.target = go;
+			button.functionName = "Btn_click_default_img";
 			return go;
 		});
 		Engine.RegisterAsset("Item 0", () =>

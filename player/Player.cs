@@ -110,7 +110,7 @@ public static partial class Player
 	/// <summary>
 	/// The screen as text: the scene name, then every active UILabel's text and every enabled
 	/// UISprite's sprite name by object path. Widgets the code parks off-screen (GUI_Util moves them
-	/// to 3000 or 5000) are not on the screen, so they are left out.
+	/// to 3000 or 5000) or fades out (alpha 0, as unused score digits) are not on the screen, so they are left out.
 	/// </summary>
 	public static string Show()
 	{
@@ -128,7 +128,7 @@ public static partial class Player
 		UILabel label = t.GetComponent<UILabel>();
 		if (label != null && label.enabled && !string.IsNullOrEmpty(label.text)) sb.Append(path + ": " + label.text + "\n");
 		UISprite sprite = t.GetComponent<UISprite>();
-		if (sprite != null && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName)) sb.Append(path + " [" + sprite.spriteName + "]" + (sprite is UIFilledSprite ? " fill " + ((UIFilledSprite)sprite).fillAmount : "") + "\n");
+		if (sprite != null && sprite.enabled && sprite.alpha > 0 && !string.IsNullOrEmpty(sprite.spriteName)) sb.Append(path + " [" + sprite.spriteName + "]" + (sprite is UIFilledSprite ? " fill " + ((UIFilledSprite)sprite).fillAmount : "") + "\n");
 		for (int i = 0; i < t.childCount; i++) Print(t.GetChild(i), path, offset, sb);
 	}
 

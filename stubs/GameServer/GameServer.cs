@@ -58,7 +58,8 @@ namespace GameServerStandIn
 			for (int i = 0; i < PortCount; i++)
 			{
 				TcpListener listener = new TcpListener(IPAddress.Loopback, FirstPort + i);
-				listener.Start();
+				try { listener.Start(); }
+				catch (SocketException) { server.Stop(); throw; }
 				server.listeners.Add(listener);
 				new Thread(() => server.AcceptLoop(listener)) { IsBackground = true }.Start();
 			}

@@ -18,7 +18,12 @@ public static class Game
 	static Game()
 	{
 		Environment.SetEnvironmentVariable("GAME_SERVER_IP", "127.0.0.1");
-		Server = GameServerStandIn.Server.Start();
+		// Another test run on this machine may hold the ports for a while: wait for it.
+		for (Stopwatch waited = Stopwatch.StartNew(); Server == null; Thread.Sleep(1000))
+		{
+			try { Server = GameServerStandIn.Server.Start(); }
+			catch (System.Net.Sockets.SocketException) { if (waited.Elapsed.TotalMinutes > 15) throw; }
+		}
 	}
 
 	/// <summary>A new start: empty engine, the given PlayerPrefs file (a new one when null), scene built.</summary>

@@ -28,7 +28,7 @@ public class ScreensTests
 		Assert.Equal("Runner01", Me.UserNickName);
 		Assert.Equal("Y", GlobalData._GData.FriendRankList["user01"].FriendIsMine);
 		Assert.True(GlobalData._GData.FriendRankList.ContainsKey("friend01"));
-		Assert.False(GlobalData._GData.FriendRankList.ContainsKey("newbie01"));
+		Assert.Equal("N", GlobalData._GData.FriendRankList["friend01"].FriendIsMine);
 		Assert.Equal("newbie01", GlobalData._GData.FriendInviteList["01000000004"].FriendID);
 	}
 
@@ -129,6 +129,12 @@ public class ScreensTests
 		Assert.True(Engine.QuitRequested);
 	}
 
+	static void Invite(string id)
+	{
+		foreach (GUI_Parts_invitation_item row in GUI_System_invitation.shared.GetComponentsInChildren<GUI_Parts_invitation_item>())
+			if (row.FriendID == id) row.transform.Find("Btn_send_invitation").GetComponent<ButtonMessage>().Click();
+	}
+
 	[Fact]
 	public void InvitingFriendsRewardsOnlyOnce()
 	{
@@ -138,11 +144,12 @@ public class ScreensTests
 		Tap("Btn_bottom_btn_character");
 		Assert.Contains("invitation_item(Clone)/compUserName: Runner01", Game.Screen);
 		long before = Wealth;
-		Tap("Btn_send_invitation");
+		Invite("user01");
 		Assert.True(Game.RunUntil(() => Wealth > before, 5));
 		Assert.Contains("user01", Store.Me.Invited);
 		long after = Wealth;
-		Tap("Btn_send_invitation#2", 1);
+		Invite("friend01");
+		Game.Do("wait 1");
 		Assert.Contains("friend01", Store.Me.Invited);
 		Assert.Equal(after, Wealth);
 	}
@@ -180,7 +187,10 @@ public class ScreensTests
 	[Fact]
 	public void LegacyEmailLoginSendsOnlyWellFormedInput()
 	{
-		Game.Start("GameModeSelect", legacy: true);
+		Game.Start(legacy: true);
+		Engine.Step();
+		Game.Do("tap Btn_yes");
+		Assert.True(Scene("GameModeSelect", 40));
 		Engine.Step();
 		Tap("MultiButton", 1.2f);
 		Assert.Equal("E_MailLogIn", Engine.SceneName);

@@ -58,13 +58,11 @@ namespace RenbeTra.NetworkLib.Network {
 
 		public bool ClientDisconnected()
 		{
-			if ( m_tcpClient != null && m_tcpClient.Client.Poll( 0, SelectMode.SelectRead ) )
+			// Readable with nothing to read means closed, unless the receive thread took the data
+			// after the first Poll (a blocking Peek would then wait for ever), so it is asked twice.
+			if ( m_tcpClient != null && m_tcpClient.Client.Poll( 0, SelectMode.SelectRead ) && m_tcpClient.Client.Available == 0 )
 			{
-				byte[] buff = new byte[1];
-				if ( m_tcpClient.Client.Receive( buff, SocketFlags.Peek ) == 0 )
-				{
-					return true;
-				}
+				return m_tcpClient.Client.Poll( 0, SelectMode.SelectRead ) && m_tcpClient.Client.Available == 0;
 			}
 			
 			return  false;
