@@ -157,7 +157,7 @@ public class GUI_Login_Logo_process : MonoBehaviour {
 
 	protected void no_exit()
 	{
-		TSGC_APIManager.showToast("게임이 종료됩니다.");
+		if(is_Tstore)	TSGC_APIManager.showToast("게임이 종료됩니다.");
 		Application.Quit();
 	}
 	

@@ -23,6 +23,16 @@ public class LogoTests
 	}
 
 	[Fact]
+	public void NoOnConsentQuitsWithoutTheStore()
+	{
+		Game.Start();
+		Engine.Step();
+		Game.Do("tap Btn_no");
+		Engine.Step();
+		Assert.True(Engine.QuitRequested);
+	}
+
+	[Fact]
 	public void EscapeTwiceWithinThreeSecondsQuits()
 	{
 		Game.Start();

@@ -197,7 +197,8 @@ public class RunTests
 	[Fact]
 	public void JumpClearsAHoleAndRunningIntoOneEndsTheRun()
 	{
-		Func<bool> holeAhead = () => Run.Pause || Ahead(3).Any(c => c.Key.m_ObsType == enOBSTACLE_TYPE.OBS_BROKEN && c.Value > 2.8f && c.Value < 6);
+		Func<MapCell, bool> isHole = c => c.m_ObsType == enOBSTACLE_TYPE.OBS_BROKEN;
+		Func<bool> holeAhead = () => Run.Pause || Ahead(3).Any(c => isHole(c.Key) && c.Value > 2.8f && c.Value < 6 && !c.Key.m_CellLink.Values.Any(isHole));   // one jump clears it
 		Offline();
 		for (int tries = 0; !Drive(holeAhead) || Run.Pause; tries++) { Assert.True(tries < 5); Offline(); }
 		MapCell hole = Ahead(3).First(c => c.Key.m_ObsType == enOBSTACLE_TYPE.OBS_BROKEN).Key;
@@ -225,8 +226,7 @@ public class RunTests
 		Assert.Equal(100f, target.transform.position.y);                          // knocked away
 		Assert.Equal(combo + 1, Shown("NOTICE_ComboNum_"));
 
-		Assert.True(Drive(() => jar() != null && GamePlayManager.shared.WarnState() == 0) && !Run.Pause);
-		target = jar().obstacle;
+		Assert.True(Drive(() => jar() != null && GamePlayManager.shared.WarnState() == 0 && CharacterManager.shared.State == enCHAR_STATE.ST_RUN) && !Run.Pause);
 		Assert.True(Game.RunUntil(() => GamePlayManager.shared.WarnState() == 1, 2));   // passed without a kick: a near miss
 		Assert.Equal(0, Points.GetComboCount());
 		Assert.Contains("Master_Scold", Game.Screen);
@@ -234,7 +234,7 @@ public class RunTests
 
 		for (int tries = 0; !Drive(() => Run.Pause || Points.GetHitEventCount() == 1, 120) || Run.Pause; tries++) { Assert.True(tries < 3); Offline(); }
 		Assert.Contains("Master_Good", Game.Screen);
-		Material coin = MapResManager.shared.listItem_Using[enITEM_TYPE.POINT].First(g => g.activeInHierarchy).GetComponentInChildren<MeshRenderer>().sharedMaterial;
+		Material coin = MapResManager.shared.listItem_Pool[enITEM_TYPE.POINT].First().transform.GetChild(0).GetComponent<MeshRenderer>().sharedMaterial;
 		Assert.Equal("item2", coin.mainTexture.name);                               // the coin look of praise level 1
 		int bonus = Points.BonusPoint, coins = Points.NumPointItem;
 		Assert.True(Drive(() => Points.NumPointItem > coins || Points.GetHitEventCount() != 1, 20));
