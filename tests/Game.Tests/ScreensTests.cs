@@ -185,6 +185,27 @@ public class ScreensTests
 	}
 
 	[Fact]
+	public void LegacySinglePlayRunEndsInTheResultAndGoesBackToModeSelect()
+	{
+		Game.Start(legacy: true);
+		PlayerPrefs.SetInt("m_is_tutorial_state", 1);
+		Engine.Step();
+		Game.Do("tap Btn_yes");
+		Assert.True(Scene("GameModeSelect", 40));
+		Engine.Step();
+		Tap("SingleButton", 0.5f);
+		Assert.True(Scene("SingleMainMenu"));
+		Engine.Step();
+		Tap("Btn_GameStart", 1f);
+		Assert.True(Scene("InGame"));
+		Assert.NotNull(Player.FindAny("DialogBoxResult"));
+		Assert.True(Game.RunUntil(() => Game.Screen.Contains("GUI_System_Result/Btn_click_mainmenu"), 30));
+		Game.Do("tap Btn_click_mainmenu");
+		Assert.True(Scene("GameModeSelect", 20));
+		Assert.NotNull(Player.FindAny("SingleButton"));
+	}
+
+	[Fact]
 	public void LegacyEmailLoginSendsOnlyWellFormedInput()
 	{
 		Game.Start(legacy: true);
