@@ -18,6 +18,8 @@ public static class Program
 			else if (args[i] == "--tstore") tstore = true;
 			else if (args[i] == "--legacy") legacy = true;
 		}
+		// The game's own server address is never called from here: unless set, the setting points at this machine.
+		if (Environment.GetEnvironmentVariable("GAME_SERVER_IP") == null) Environment.SetEnvironmentVariable("GAME_SERVER_IP", "127.0.0.1");
 		Player.Setup(tstore, legacy);
 
 		BlockingCollection<string> lines = new BlockingCollection<string>();
