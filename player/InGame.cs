@@ -198,51 +198,49 @@ public static partial class Player
 		return go;
 	}
 
-	static void Asset(string path, Func<GameObject> build) { Engine.RegisterAsset(path, build); }
-
 	static partial void RegisterInGamePrefabs()
 	{
 		foreach (string c in Characters)
 		{
 			string who = c;
-			Asset("Character/Prefab/" + who, () => CharacterRig(who));
+			Engine.RegisterAsset("Character/Prefab/" + who, () => CharacterRig(who));
 			foreach (var clip in CharacterClips) Clip("Character/Animation/" + who + "/" + clip.name, clip.length);
 			for (int i = 1; i <= 3; i++) Sound("Character/Sound/" + who + "/CharacterHitSound" + i);
 		}
 		foreach (var clip in BoarClips) Clip("Character/Animation/WildBoar/" + clip.name, clip.length);
 
-		Asset("Map/Load/NONE_TYPE", () => Tile("NONE_TYPE", enMC_THEME_TYPE.NONE, 10f));
+		Engine.RegisterAsset("Map/Load/NONE_TYPE", () => Tile("NONE_TYPE", enMC_THEME_TYPE.NONE, 10f));
 		for (int t = 0; t < Themes.Length; t++)
 		{
 			string theme = Themes[t];
 			enMC_THEME_TYPE type = (enMC_THEME_TYPE)(t + 1);
-			Asset("Map/Load/" + theme + "_I_TILE", () => Tile(theme + "_I_TILE", type, 10f));
-			Asset("Map/Load/" + theme + "_L_TILE", () => Tile(theme + "_L_TILE", type, 4f));
-			Asset("Map/Load/" + theme + "_T_TILE", () => Tile(theme + "_T_TILE", type, 4f));
+			Engine.RegisterAsset("Map/Load/" + theme + "_I_TILE", () => Tile(theme + "_I_TILE", type, 10f));
+			Engine.RegisterAsset("Map/Load/" + theme + "_L_TILE", () => Tile(theme + "_L_TILE", type, 4f));
+			Engine.RegisterAsset("Map/Load/" + theme + "_T_TILE", () => Tile(theme + "_T_TILE", type, 4f));
 		}
 		foreach (string j in new[] { "G_O", "O_G", "B_G", "G_B", "O_B", "B_O" })
-			Asset("Map/JUNCTION/OBS_BROKEN_JUNCTION_" + j, () => Tile("OBS_BROKEN_JUNCTION_" + j, enMC_THEME_TYPE.NONE, 10f));
+			Engine.RegisterAsset("Map/JUNCTION/OBS_BROKEN_JUNCTION_" + j, () => Tile("OBS_BROKEN_JUNCTION_" + j, enMC_THEME_TYPE.NONE, 10f));
 		foreach (string bg in new[] { "Stony_Mounain1", "Stony_Mounain2", "Stony_Mounain3", "BG_HOUSE_01", "BG_HOUSE_02", "BG_HOUSE_03", "BG_HOUSE_04", "DragonKite1", "DragonKite2", "WaterFall" })
-			Asset("Map/BackGround/" + bg, () => { GameObject go = Obj(bg, null); Box<MeshRenderer>("Mesh", go, new Vector3(3f, 3f, 3f), new Vector3(0f, 1.5f, 0f)); return go; });
+			Engine.RegisterAsset("Map/BackGround/" + bg, () => { GameObject go = Obj(bg, null); Box<MeshRenderer>("Mesh", go, new Vector3(3f, 3f, 3f), new Vector3(0f, 1.5f, 0f)); return go; });
 
 		foreach (var o in Obstacles)
 		{
 			var obs = o;
 			bool hole = obs.path.StartsWith("[THEME]");
 			foreach (string theme in hole ? Themes : new[] { "" })
-				Asset("Map/Obstacle/" + obs.path.Replace("[THEME]", theme), () => Obstacle(obs.type, obs.act, obs.warn, obs.x, obs.w, hole));
+				Engine.RegisterAsset("Map/Obstacle/" + obs.path.Replace("[THEME]", theme), () => Obstacle(obs.type, obs.act, obs.warn, obs.x, obs.w, hole));
 		}
 		foreach (var h in HitObstacles)
 		{
 			var hit = h;
-			Asset("Map/Obstacle/HIT/" + hit.name, () => HitObstacle(hit.name, hit.type, hit.effect));
+			Engine.RegisterAsset("Map/Obstacle/HIT/" + hit.name, () => HitObstacle(hit.name, hit.type, hit.effect));
 		}
 
-		Asset("Item/ItemPoint", Coin);
+		Engine.RegisterAsset("Item/ItemPoint", Coin);
 		foreach (Type item in new[] { typeof(ItemWalk), typeof(ItemMagnetic), typeof(ItemSansam), typeof(ItemInvisible) })
 		{
 			Type type = item;
-			Asset("Item/" + type.Name, () => SpecialItem(type));
+			Engine.RegisterAsset("Item/" + type.Name, () => SpecialItem(type));
 		}
 		for (int i = 1; i <= 6; i++)
 		{
@@ -251,11 +249,11 @@ public static partial class Player
 		}
 		for (int i = 0; i < 4; i++) Tex("Effect/Boost/BoostNormal_0" + i);
 		foreach (string fx in new[] { "HIT/HIT_Debris_Blue_Jar", "HIT/HIT_Debris_Red_Jar", "HIT/HIT_Debris_Wood", "TEXT/EFFECT_TEXT_GREAT", "TEXT/EFFECT_TEXT_GOOD", "TEXT/EFFECT_TEXT_BAD" })
-			Asset("Effect/" + fx, () => Obj(fx.Substring(fx.IndexOf('/') + 1), null, typeof(ParticleSystem)));
+			Engine.RegisterAsset("Effect/" + fx, () => Obj(fx.Substring(fx.IndexOf('/') + 1), null, typeof(ParticleSystem)));
 	}
 
 	static void Clip(string path, float length) { Engine.RegisterAsset(path, () => new AnimationClip { name = path.Substring(path.LastIndexOf('/') + 1), length = length }); }
-	static void Sound(string path) { Asset(path, () => Obj(path.Substring(path.LastIndexOf('/') + 1), null, typeof(AudioSource))); }
+	static void Sound(string path) { Engine.RegisterAsset(path, () => Obj(path.Substring(path.LastIndexOf('/') + 1), null, typeof(AudioSource))); }
 	static void Tex(string path) { Engine.RegisterAsset(path, () => new Texture2D(64, 64) { name = path.Substring(path.LastIndexOf('/') + 1) }); }
 
 	/// <summary>A character: CharacterManager + AnimationController on the root, a box collider 3 m

@@ -73,38 +73,18 @@ public static partial class Player
 	public static GameObject FindAny(string name)
 	{
 		int hash = name.LastIndexOf('#');
-		if (hash > 0)
-		{
-			List<GameObject> all = new List<GameObject>();
-			foreach (GameObject root in Engine.Roots()) SearchAll(root.transform, name.Substring(0, hash), all);
-			int n = int.Parse(name.Substring(hash + 1));
-			return n >= 1 && n <= all.Count ? all[n - 1] : null;
-		}
-		GameObject go = GameObject.Find(name);
+		GameObject go = hash > 0 ? null : GameObject.Find(name);
 		if (go != null) return go;
-		foreach (GameObject root in Engine.Roots())
-		{
-			Transform t = Search(root.transform, name);
-			if (t != null) return t.gameObject;
-		}
-		return null;
+		List<GameObject> all = new List<GameObject>();
+		foreach (GameObject root in Engine.Roots()) SearchAll(root.transform, hash > 0 ? name.Substring(0, hash) : name, all);
+		int n = hash > 0 ? int.Parse(name.Substring(hash + 1)) : 1;
+		return n >= 1 && n <= all.Count ? all[n - 1] : null;
 	}
 
 	static void SearchAll(Transform t, string name, List<GameObject> found)
 	{
 		if (t.name == name) found.Add(t.gameObject);
 		for (int i = 0; i < t.childCount; i++) SearchAll(t.GetChild(i), name, found);
-	}
-
-	static Transform Search(Transform t, string name)
-	{
-		if (t.name == name) return t;
-		for (int i = 0; i < t.childCount; i++)
-		{
-			Transform found = Search(t.GetChild(i), name);
-			if (found != null) return found;
-		}
-		return null;
 	}
 
 	/// <summary>

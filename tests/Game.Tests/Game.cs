@@ -26,12 +26,19 @@ public static class Game
 		}
 	}
 
-	/// <summary>A new start: empty engine, the given PlayerPrefs file (a new one when null), scene built.</summary>
-	public static void Start(string scene = Player.FirstScene, bool tstore = false, bool legacy = false, string prefs = null)
+	/// <summary>
+	/// A new start: empty engine, the given PlayerPrefs file (a new one when null), scene built; a store
+	/// user signs the store build in as that account (TSTORE_USER, read by the SDK stand-in).
+	/// </summary>
+	public static void Start(string scene = Player.FirstScene, bool tstore = false, bool legacy = false, string prefs = null, string user = null)
 	{
 		Engine.Reset();
+		// Reset sends no OnDestroy, so the digit registry would keep the last scene's dead digits.
+		NGUIHelper_Display_score.m_static_digit_list.Clear();
 		Engine.PrefsPath = prefs ?? Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
-		Player.Setup(tstore, legacy);
+		Environment.SetEnvironmentVariable("TSTORE_USER", user);
+		try { Player.Setup(tstore || user != null, legacy); }
+		finally { Environment.SetEnvironmentVariable("TSTORE_USER", null); }
 		// A new process makes the clover timer in GlobalData's static constructor; Reset destroyed the last one.
 		if (GlobalData._GData != null) CloverRequestTimer.GetShared();
 		Engine.LoadScene(scene);
@@ -58,10 +65,15 @@ public static class Game
 
 	public static string Screen { get { return Player.Show(); } }
 
-	/// <summary>The non-store login to the lobby: consent YES, then the server's login chain.</summary>
-	public static void LoginToLobby(bool tstore = false)
+	/// <summary>A tap, then one frame.</summary>
+	public static void Tap(string name) { Do("tap " + name); Engine.Step(); }
+
+	public static bool Until(Func<bool> condition) { return RunUntil(condition, 15); }
+
+	/// <summary>The login to the lobby: consent YES on a first start, then the server's login chain.</summary>
+	public static void LoginToLobby(bool tstore = false, string prefs = null, string user = null)
 	{
-		Start(tstore: tstore);
+		Start(tstore: tstore, prefs: prefs, user: user);
 		Engine.Step();
 		if (GameObject.Find("Btn_yes") != null) Do("tap Btn_yes");
 		Assert.True(RunUntil(() => Engine.SceneName == "GameModeSelect" && GUI_MainRobby.shared != null, 40), "lobby not reached");

@@ -6,14 +6,13 @@ using RenbeTra.NetworkLib;
 using TStoreStandIn;
 using UnityEngine;
 using Xunit;
+using static Game;
 
 /// <summary>The lobby ("GameModeSelect") jobs as a player does them: taps, the screen, and the server stand-in's answers.</summary>
 public class LobbyTests
 {
 	static MyInfo Me { get { return GlobalData._GData.MyInfo; } }
-	static bool Until(Func<bool> condition) { return Game.RunUntil(condition, 15); }
 	static void Settle() { Game.RunUntil(() => false, 1); }
-	static void Tap(string name) { Game.Do("tap " + name); Engine.Step(); }
 	static int Count(string text, string part) { return text.Split('\n').Count(line => line.Contains(part)); }
 
 	/// <summary>The rows cloned from one prefab, in the order `tap NAME#N` counts them.</summary>
@@ -25,16 +24,7 @@ public class LobbyTests
 	}
 
 	/// <summary>Login to the lobby with a given PlayerPrefs file (consent YES on a first start); tstore user: the store account.</summary>
-	static void Login(string prefs = null, string tstoreUser = null)
-	{
-		Environment.SetEnvironmentVariable("TSTORE_USER", tstoreUser);
-		try { Game.Start(tstore: tstoreUser != null, prefs: prefs); }
-		finally { Environment.SetEnvironmentVariable("TSTORE_USER", null); }
-		Engine.Step();
-		if (GameObject.Find("Btn_yes") != null) Game.Do("tap Btn_yes");
-		Assert.True(Game.RunUntil(() => Engine.SceneName == "GameModeSelect" && GUI_MainRobby.shared != null, 40), "lobby not reached");
-		Engine.Run(0.5f);
-	}
+	static void Login(string prefs = null, string tstoreUser = null) { LoginToLobby(prefs: prefs, user: tstoreUser); }
 
 	static void OpenStore(string tab)
 	{

@@ -5,6 +5,7 @@ using System.Linq;
 using RenbeTra.NetworkLib;
 using UnityEngine;
 using Xunit;
+using static Game;
 
 /// <summary>The run ("InGame") as a player plays it: swipes, presses, tilts and taps, checked on the screen and in the game state.</summary>
 public class RunTests
@@ -26,26 +27,17 @@ public class RunTests
 	/// <summary>The run loaded on its own (no server: nothing is sent).</summary>
 	static void Offline(string prefs = null)
 	{
-		Fresh();
 		Game.Start("InGame", prefs: prefs ?? Prefs());
 		Engine.Step();
 	}
 
-	/// <summary>Engine.Reset drops the last scene without OnDestroy, so the digit registry would keep its dead digits.</summary>
-	static void Fresh() { NGUIHelper_Display_score.m_static_digit_list.Clear(); }
-
 	/// <summary>Login to the lobby as a store user (friend01: an account no other test spends from).</summary>
 	static void Login(string tstoreUser = "friend01")
 	{
-		Environment.SetEnvironmentVariable("TSTORE_USER", tstoreUser);
-		Fresh();
-		try { Game.LoginToLobby(true); }
-		finally { Environment.SetEnvironmentVariable("TSTORE_USER", null); }
+		LoginToLobby(user: tstoreUser);
 		PlayerPrefs.SetInt("m_is_tutorial_state", 1);
 	}
 
-	static void Tap(string name) { Game.Do("tap " + name); Engine.Step(); }
-	static bool Until(Func<bool> condition) { return Game.RunUntil(condition, 15); }
 
 	/// <summary>The lobby's start button (a clover, bought with rubies when short) into the run.</summary>
 	static void Start()

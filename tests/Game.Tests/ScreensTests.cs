@@ -20,6 +20,17 @@ public class ScreensTests
 
 	static bool Scene(string name, float seconds = 5) { return Game.RunUntil(() => Engine.SceneName == name, seconds); }
 
+	/// <summary>The older layer's start: the login, then its mode select ("GameModeSelect"), tutorial marked done.</summary>
+	static void LegacyLogin()
+	{
+		Game.Start(legacy: true);
+		PlayerPrefs.SetInt("m_is_tutorial_state", 1);
+		Engine.Step();
+		Game.Do("tap Btn_yes");
+		Assert.True(Scene("GameModeSelect", 40));
+		Engine.Step();
+	}
+
 	[Fact]
 	public void StoreLoginFillsProfileAndFriendListsThenReachesLobby()
 	{
@@ -35,9 +46,7 @@ public class ScreensTests
 	[Fact]
 	public void NonMemberTicksAgreementJoinsAndSignsInAgain()
 	{
-		Environment.SetEnvironmentVariable("TSTORE_USER", "newbie01");
-		try { Game.Start(tstore: true); }
-		finally { Environment.SetEnvironmentVariable("TSTORE_USER", null); }
+		Game.Start(user: "newbie01");
 		Engine.Step();
 		Game.Do("tap Btn_yes");
 		Assert.True(Game.RunUntil(() => Game.Screen.Contains("[agreement_page]"), 10));
@@ -138,9 +147,7 @@ public class ScreensTests
 	[Fact]
 	public void InvitingFriendsRewardsOnlyOnce()
 	{
-		Environment.SetEnvironmentVariable("TSTORE_USER", "friend02");	// an account no other test invites with
-		try { Game.LoginToLobby(tstore: true); }
-		finally { Environment.SetEnvironmentVariable("TSTORE_USER", null); }
+		Game.LoginToLobby(user: "friend02");	// an account no other test invites with
 		Tap("Btn_bottom_btn_character");
 		Assert.Contains("invitation_item(Clone)/compUserName: Runner01", Game.Screen);
 		long before = Wealth;
@@ -187,12 +194,7 @@ public class ScreensTests
 	[Fact]
 	public void LegacySinglePlayRunEndsInTheResultAndGoesBackToModeSelect()
 	{
-		Game.Start(legacy: true);
-		PlayerPrefs.SetInt("m_is_tutorial_state", 1);
-		Engine.Step();
-		Game.Do("tap Btn_yes");
-		Assert.True(Scene("GameModeSelect", 40));
-		Engine.Step();
+		LegacyLogin();
 		Tap("SingleButton", 0.5f);
 		Assert.True(Scene("SingleMainMenu"));
 		Engine.Step();
@@ -208,11 +210,7 @@ public class ScreensTests
 	[Fact]
 	public void LegacyEmailLoginSendsOnlyWellFormedInput()
 	{
-		Game.Start(legacy: true);
-		Engine.Step();
-		Game.Do("tap Btn_yes");
-		Assert.True(Scene("GameModeSelect", 40));
-		Engine.Step();
+		LegacyLogin();
 		Tap("MultiButton", 1.2f);
 		Assert.Equal("E_MailLogIn", Engine.SceneName);
 		Me.GameID = 0;
