@@ -3,6 +3,7 @@
 // and tilts; `show` prints the screen as text.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using UnityEngine;
 
@@ -28,6 +29,7 @@ public static partial class Player
 		switch (words[0])
 		{
 			case "tap": Tap(words[1], words.Length > 2 ? words[2] : null, print); break;
+			case "type": TypeText(words[1], line.Trim().Split(new[] { ' ', '\t' }, 3, StringSplitOptions.RemoveEmptyEntries).Skip(2).FirstOrDefault(), print); break;
 			case "swipe": Swipe(words[1]); break;
 			case "press": Touch(Center, Center); break;
 			case "tilt": Engine.SetAcceleration(new Vector3(float.Parse(words[1]), 0, 0)); break;
@@ -50,9 +52,20 @@ public static partial class Player
 		if (method != null) { go.SendMessage(method); return; }
 		ButtonMessage button = go.GetComponent<ButtonMessage>();
 		UIEventListener listener = go.GetComponent<UIEventListener>();
+		UICheckbox checkbox = go.GetComponent<UICheckbox>();
+		if (checkbox != null) checkbox.isChecked = !checkbox.isChecked;
 		if (button != null) button.Click();
 		else if (listener != null && listener.onClick != null) listener.onClick(go);
-		else print(name + " has no click");
+		else if (checkbox == null) print(name + " has no click");
+	}
+
+	/// <summary>Typed text: what NGUI's input field writes into its label as the user types.</summary>
+	static void TypeText(string name, string text, Action<string> print)
+	{
+		GameObject go = FindAny(name);
+		UILabel label = go != null ? go.GetComponent<UILabel>() : null;
+		if (label == null) print("no input label " + name);
+		else label.text = text ?? "";
 	}
 
 	static void Swipe(string dir)
@@ -89,13 +102,16 @@ public static partial class Player
 
 	/// <summary>
 	/// The screen as text: the scene name, then every active UILabel's text and every enabled
-	/// UISprite's sprite name by object path. Widgets the code parks off-screen (GUI_Util moves them
-	/// to 3000 or 5000) or fades out (alpha 0, as unused score digits) are not on the screen, so they are left out.
+	/// UISprite's sprite name by object path, then each text OnGUI drew in the last frame. Widgets
+	/// the code parks off-screen (GUI_Util moves them to 3000 or 5000) or fades out (alpha 0, as
+	/// unused score digits) are not on the screen, so they are left out.
 	/// </summary>
 	public static string Show()
 	{
 		StringBuilder sb = new StringBuilder("scene " + Engine.SceneName + "\n");
 		foreach (GameObject root in Engine.Roots()) Print(root.transform, "", Vector3.zero, sb);
+		foreach (string text in Engine.GuiTexts)
+			if (!string.IsNullOrWhiteSpace(text)) sb.Append("GUI: " + text + "\n");
 		return sb.ToString().TrimEnd('\n');
 	}
 

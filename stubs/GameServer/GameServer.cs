@@ -280,12 +280,12 @@ namespace GameServerStandIn
 			else { Check(a.Rubies >= value, ERR.LACK_RUBY); a.Rubies -= value; }
 		}
 
-		// Reward types (invite, event): 1 clover, 2 gem, 3 ruby.
+		// Reward types (invite, event): 1 ruby, 2 gem, 3 clover.
 		static void Grant(Account a, uint type, uint value)
 		{
-			if (type == 1) a.Clovers += value;
+			if (type == 1) a.Rubies += value;
 			else if (type == 2) a.Gems += value;
-			else if (type == 3) a.Rubies += value;
+			else if (type == 3) a.Clovers += value;
 		}
 
 		static void Receive(Account a, Gift g)

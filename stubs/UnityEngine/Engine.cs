@@ -131,6 +131,8 @@ namespace UnityEngine
 			foreach (Component c in all.ToArray())
 				if (c is Animation a && Live(c) && a.enabled && c.owner.activeInHierarchy) a.Advance(Time.deltaTime);
 			CallRunning("LateUpdate");
+			GuiTexts.Clear();
+			CallRunning("OnGUI");
 			string[] m;
 			while (androidMessages.TryDequeue(out m))
 			{
@@ -161,6 +163,9 @@ namespace UnityEngine
 
 		public static bool QuitRequested { get; internal set; }
 
+		/// <summary>The texts GUI.Label and GUI.Box drew in the last frame's OnGUI calls.</summary>
+		public static readonly List<string> GuiTexts = new List<string>();
+
 		/// <summary>For tests: destroys everything without messages and clears caches, scenes, java classes, time, input and queues.</summary>
 		public static void Reset()
 		{
@@ -176,7 +181,7 @@ namespace UnityEngine
 			clock.Restart();
 			mouseHeld = mouseDown = mouseUp = mouseDownPending = mouseUpPending = false;
 			mousePosition = acceleration = Vector3.zero;
-			keysPending.Clear(); keysDown.Clear();
+			keysPending.Clear(); keysDown.Clear(); GuiTexts.Clear();
 			PlayerPrefs.Unload();
 		}
 

@@ -340,13 +340,13 @@ namespace UnityEngine
 		internal override void CopyTo(Component clone) { ((ParticleSystem)clone).startSize = startSize; }
 	}
 
-	/// <summary>Immediate-mode GUI: nothing is drawn (OnGUI is never called).</summary>
+	/// <summary>Immediate-mode GUI: nothing is drawn; the texts of labels and boxes are kept for the frame (Engine.GuiTexts).</summary>
 	public static class GUI
 	{
-		public static void Box(Rect position, string text) { }
-		public static void Box(Rect position, string text, GUIStyle style) { }
+		public static void Box(Rect position, string text) { Engine.GuiTexts.Add(text); }
+		public static void Box(Rect position, string text, GUIStyle style) { Engine.GuiTexts.Add(text); }
 		public static void DrawTexture(Rect position, Texture image) { }
-		public static void Label(Rect position, string text) { }
+		public static void Label(Rect position, string text) { Engine.GuiTexts.Add(text); }
 	}
 
 	public class GUIStyle

@@ -40,6 +40,7 @@ public class LogoTests
 		Game.Do("wait 3.5");
 		Game.Do("key Escape");
 		Assert.False(Engine.QuitRequested);
+		Assert.Contains("GUI: 한번 더 누르면 종료됩니다.", Game.Screen);
 		Game.Do("key Escape");
 		Assert.True(Engine.QuitRequested);
 	}

@@ -1,5 +1,3 @@
-using System;
-using System.Reflection;
 using RenbeTra.NetworkLib;
 using TStoreStandIn;
 using UnityEngine;
@@ -10,7 +8,6 @@ public class ScreensTests
 {
 	static GameCenter Store { get { return StoreSdk.GameCenter; } }
 	static MyInfo Me { get { return GlobalData._GData.MyInfo; } }
-	static long Wealth { get { return (long)Me.CloverNum + Me.GemNum + Me.RubyNum; } }
 
 	static void Tap(string name, float wait = 0.3f)
 	{
@@ -83,7 +80,7 @@ public class ScreensTests
 	{
 		OpenProfile();
 		Assert.Contains("NameOutput: Runner01", Game.Screen);
-		Player.FindAny("NameOutput").GetComponent<UILabel>().text = "Sprinter7";
+		Game.Do("type NameOutput Sprinter7");
 		Tap("Btn_click_modify_profile");
 		Assert.Equal("Sprinter7", Store.Me.Nickname);
 		Assert.Equal("Sprinter7", Me.UserNickName);
@@ -150,15 +147,14 @@ public class ScreensTests
 		Game.LoginToLobby(user: "friend02");	// an account no other test invites with
 		Tap("Btn_bottom_btn_character");
 		Assert.Contains("invitation_item(Clone)/compUserName: Runner01", Game.Screen);
-		long before = Wealth;
+		uint rubies = Me.RubyNum;
 		Invite("user01");
-		Assert.True(Game.RunUntil(() => Wealth > before, 5));
+		Assert.True(Game.RunUntil(() => Game.Screen.Contains("compRubyPrice: " + (rubies + 1)), 5));
 		Assert.Contains("user01", Store.Me.Invited);
-		long after = Wealth;
 		Invite("friend01");
 		Game.Do("wait 1");
 		Assert.Contains("friend01", Store.Me.Invited);
-		Assert.Equal(after, Wealth);
+		Assert.Equal(rubies + 1, Me.RubyNum);
 	}
 
 	[Fact]
@@ -215,12 +211,14 @@ public class ScreensTests
 		Assert.Equal("E_MailLogIn", Engine.SceneName);
 		Me.GameID = 0;
 		Tap("Btn_GameStart");
-		Player.FindAny("E_MailInput").GetComponent<UILabel>().text = "달리기@mail.example";
-		Player.FindAny("PassWordInput").GetComponent<UILabel>().text = "run1234";
+		Game.Do("type E_MailInput 달리기@mail.example");
+		Game.Do("type PassWordInput run1234");
 		Tap("Btn_GameStart");
+		Assert.Contains("GUI: ID는 E_Mail 영문주소만 가능합니다.", Game.Screen);
 		Assert.False(Game.RunUntil(() => Me.GameID != 0, 1.5f));
-		Player.FindAny("E_MailInput").GetComponent<UILabel>().text = "runner@mail.example";
+		Game.Do("type E_MailInput runner@mail.example");
 		Tap("Btn_GameStart");
+		Assert.Contains("GUI: ID : runner@mail.example\nGUI: Password : run1234", Game.Screen);
 		Assert.True(Game.RunUntil(() => Me.GameID != 0, 10));
 	}
 
@@ -243,18 +241,16 @@ public class ScreensTests
 	{
 		Game.Start("AccountEdit", legacy: true);
 		Engine.Step();
-		MyInfoEdit_GUI edit = Player.FindAny("MyInfoEdit_GUI").GetComponent<MyInfoEdit_GUI>();
-		Func<string, object> field = f => typeof(MyInfoEdit_GUI).GetField(f, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(edit);
-		Player.FindAny("Checkbox_Man").GetComponent<UICheckbox>().isChecked = true;
-		UILabel nick = Player.FindAny("E_NickNameEdit").GetComponent<UILabel>();
 		Tap("Btn_EditOK");
-		Assert.Equal("", field("m_NickNameStr"));
-		nick.text = "달리기";
+		Assert.DoesNotContain("GUI:", Game.Screen);
+		Game.Do("type E_NickNameEdit 달리기");
 		Tap("Btn_EditOK");
-		Assert.Equal(0, field("m_Gender"));
-		nick.text = "Runner7";
+		Assert.EndsWith("GUI: 별명은 영문과 숫자로 조합으로 입력해 주세요.", Game.Screen);
+		Game.Do("type E_NickNameEdit Runner7");
 		Tap("Btn_EditOK");
-		Assert.Equal("Runner7", field("m_NickNameStr"));
-		Assert.Equal(1, field("m_Gender"));
+		Assert.EndsWith("GUI: 성별을 선택하지 않으셨습니다.", Game.Screen);
+		Tap("Checkbox_Man");
+		Tap("Btn_EditOK");
+		Assert.EndsWith("GUI: NickName : Runner7\nGUI: Gender : Man", Game.Screen);
 	}
 }
