@@ -69,12 +69,12 @@ public class NTAnimationPlay
 					}
 					m_evt_node = m_evt_node.Next;
 				}
+			}
 
-				if (anim_setting.Wrap == WrapMode.Loop)
-				{
-					m_evt_node = m_evt_node_origin;
-					time_lap = 0.0f;
-				}
+			if (anim_setting.Wrap == WrapMode.Loop)
+			{
+				m_evt_node = m_evt_node_origin;
+				time_lap = 0.0f;
 			}
 			return true;
 		}
@@ -260,6 +260,10 @@ public class AnimationController : MonoBehaviour
 
 	public void Play(string _anim_name)
 	{
+		if (!list_anim.ContainsKey(_anim_name))
+		{
+			return;
+		}
 		Play(_anim_name, list_anim[_anim_name].StartTime, list_anim[_anim_name].Speed);
 	}
 
@@ -270,6 +274,10 @@ public class AnimationController : MonoBehaviour
 
 	public void Play_StartTime(string _anim_name, float _start_time)
 	{
+		if (!list_anim.ContainsKey(_anim_name))
+		{
+			return;
+		}
 		Play(_anim_name, _start_time, list_anim[_anim_name].Speed);
 	}
 
@@ -280,6 +288,10 @@ public class AnimationController : MonoBehaviour
 
 	public void Play_Speed(string _anim_name, float _speed)
 	{
+		if (!list_anim.ContainsKey(_anim_name))
+		{
+			return;
+		}
 		Play(_anim_name, list_anim[_anim_name].StartTime, _speed);
 	}
 
@@ -320,7 +332,7 @@ public class AnimationController : MonoBehaviour
 		if (playList.Count > 0)
 		{
 			List<NTAnimationPlay> remove_list = new List<NTAnimationPlay>();
-			foreach (NTAnimationPlay p in playList.Values)
+			foreach (NTAnimationPlay p in new List<NTAnimationPlay>(playList.Values))
 			{
 				// A looping animation stays when a non-looping one starts over it, so it can
 				// resume underneath on its lower layer.
@@ -404,6 +416,10 @@ public class AnimationController : MonoBehaviour
 
 	public void PlayForce(string _anim_name)
 	{
+		if (!list_anim.ContainsKey(_anim_name))
+		{
+			return;
+		}
 		PlayForce(_anim_name, list_anim[_anim_name].StartTime, list_anim[_anim_name].Speed);
 	}
 
@@ -429,7 +445,7 @@ public class AnimationController : MonoBehaviour
 		if (playList.Count > 0)
 		{
 			List<NTAnimationPlay> remove_list = new List<NTAnimationPlay>();
-			foreach (NTAnimationPlay p in playList.Values)
+			foreach (NTAnimationPlay p in new List<NTAnimationPlay>(playList.Values))
 			{
 
 
@@ -506,6 +522,10 @@ public class AnimationController : MonoBehaviour
 				if (animation.IsPlaying(p.anim_setting.Name))
 				{
 					animation.Stop(p.anim_setting.Name);
+				}
+				if (p.anim_setting.Wrap != WrapMode.Loop && m_i_loopEventHolding > 0)
+				{
+					m_i_loopEventHolding--;
 				}
 				remove_list.Add(p);
 			}
@@ -597,7 +617,7 @@ public class AnimationController : MonoBehaviour
 		if (playList.Count > 0)
 		{
 			List<NTAnimationPlay> remove_list = new List<NTAnimationPlay>();
-			foreach (NTAnimationPlay p in playList.Values)
+			foreach (NTAnimationPlay p in new List<NTAnimationPlay>(playList.Values))
 			{
 				bool is_evt_tick = true;
 
