@@ -4,6 +4,7 @@ public class GUI_MainRobby : MonoBehaviour {
 	
 	protected	bool				m_is_click_start	= false;
 	protected	float				m_f_click_start		= 0.0f;
+	protected	bool				m_is_clover_use_wait	= false;
 	
 	protected	bool				m_is_click_store	= false;
 	protected	float				m_f_click_store		= 0.0f;
@@ -115,11 +116,13 @@ public class GUI_MainRobby : MonoBehaviour {
 	protected void ProcessCloverUseReq()
 	{
 		RenbeTra.NetworkLib.NeoInterface neo_if = RenbeTra.NetworkLib.NeoInterface.Instance;
-		neo_if.GDMSCloverUseReq(GlobalData._GData.MyInfo);
+		m_is_clover_use_wait = 0 == neo_if.GDMSCloverUseReq(GlobalData._GData.MyInfo);
 	}
 	
 	public void ProcessCloverUseRes( bool bStart )
 	{
+		m_is_clover_use_wait = false;
+		
 		if(bStart)
 		{
 			if(GUI_Loading_popup.shared != null)
@@ -127,8 +130,8 @@ public class GUI_MainRobby : MonoBehaviour {
 				GUI_Loading_popup.shared.ShowHide_Loading(true);
 			}
 			
-			// The start flag is set only after the server accepts the clover use, so
-			// Btn_click_Start can send a second request while the first is still waiting.
+			// The start flag is set only after the server accepts the clover use; while the
+			// request is waiting, m_is_clover_use_wait keeps Btn_click_Start from sending another.
 			m_is_click_start = true;
 			m_f_click_start = 1.0f;
 		}
@@ -145,7 +148,7 @@ public class GUI_MainRobby : MonoBehaviour {
 
 	public void Btn_click_Start()
 	{
-		if(false == m_is_click_start)
+		if(false == m_is_click_start && false == m_is_clover_use_wait)
 		{
 			ProcessCloverUseReq();
 		}

@@ -85,10 +85,12 @@ public class LobbyTests
 		uint clovers = Me.CloverNum;
 		Assert.True(clovers > 0);
 		Game.Do("tap Btn_click_Start");
+		Game.Do("tap Btn_click_Start");                                             // before the reply: still one request
 		Assert.True(Until(() => Me.CloverNum == clovers - 1));
 		Engine.Step();
 		Assert.Contains("GUI_Loading_popup/loading [popup_loading]", Game.Screen);
 		Assert.True(Until(() => Engine.SceneName == "InGame"));
+		Assert.Equal(clovers - 1, Me.CloverNum);
 	}
 
 	[Fact]
