@@ -156,9 +156,9 @@ public class GUI_System_user_ranking : MonoBehaviour {
 
 	public void RefreshList() {
 		RemoveAll();
-		// Unlike Start this uses Count - 1, so one fewer row is built and a single entry builds
-		// none.
-		for (int i = Mathf.Clamp(GlobalData._GData.RankList.Count - 1, 0, 6), j = 0; i != 0; i--, j++) {
+		// Like Start this builds up to six rows for ranks 1..6; with an empty rank list nothing is
+		// added.
+		for (int i = Mathf.Clamp(GlobalData._GData.RankList.Count, 0, 6), j = 0; i != 0; i--, j++) {
 			Add((BuddyInfo)GlobalData._GData.RankList[j], j+1);
 		}
 	}
