@@ -430,6 +430,8 @@ public class GamePlayManager : MonoBehaviour {
 		// Counted down once per frame in Update, not in seconds, so the delay depends on frame
 		// rate; at 60 fps it is about 2.2 seconds.
 		m_i_do_revive = 132;
+		warning_counter = 0;
+		warning_time_start = 0;
 		
 		IsAbleRevive = false;
 		ObstacleCollision.IsIgnore = false;
