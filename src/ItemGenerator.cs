@@ -85,7 +85,7 @@ public class ItemGenerator : MonoBehaviour {
         // Picks among unlocked power-ups with equal weight, e.g. two unlocked gives 0 or 1.
         int type_count = Random.Range(0, 100) % possible_special_item.Count;
         enITEM_TYPE _super_itrm_type = possible_special_item[type_count];
-        pos.y = jump_height;
+        pos.y = jump_height + _mc.Y_Height;
         // Cancels the side offset chosen above, so the item always sits on the lane centre at jump
         // height.
         horiVector = Vector3.zero;
