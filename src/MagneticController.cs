@@ -23,6 +23,8 @@ public class MagneticController : MonoBehaviour
 			Debug.Log("Mesh Renderer is null");
 		}
 
+		m_enable = true;
+		m_enable_counter = 1;
 		Enable(false);
 	}
 
