@@ -1012,10 +1012,11 @@ public class MapCell
             }
             for (int i = 0; i < m_obstacle_object.Count; i++)
             {
-                // Obstacles go back to ObstacleGenerator, but m_obstacle_object is not cleared
-                // here.
+                // Obstacles go back to ObstacleGenerator, and m_obstacle_object is cleared
+                // afterwards.
                 ObstacleGenerator.shared.ReleaseObstacleObject(m_obstacle_object[i]);
             }
+            m_obstacle_object.Clear();
             m_background_object.Clear();
             m_background_obj_id.Clear();
             m_background_obj_id2.Clear();
