@@ -68,7 +68,8 @@ public class NGUIHelper_Mono_Trigger : MonoBehaviour
 
     void OnDestroy()
     {
-        if (shared.ContainsKey(name) == true)
+        NGUIHelper_Mono_Trigger registered;
+        if (shared.TryGetValue(name, out registered) == true && registered == this)
             shared.Remove(name);
     }
 
