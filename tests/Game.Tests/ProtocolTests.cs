@@ -1,4 +1,7 @@
 using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using RenbeTra.NetworkLib;
 using RenbeTra.NetworkLib.Network;
 using Xunit;
@@ -54,5 +57,23 @@ public class ProtocolTests
 		MakeResPacket packet = Reply(C2GDMS_MID.USERINFO_RES, ERR.LACK_CLOVER, UserInfo(77, 0, 0, 0));
 		Assert.Equal((int)NetBadukLib.Define.BAN_TYPE.UNKNOWN_ERROR, GlobalData._GData.Dispatcher(packet));
 		Assert.Equal(4U, GlobalData._GData.MyInfo.CloverNum);
+	}
+
+	[Fact]
+	public void ARefusedConnectFailsTheRequest()
+	{
+		TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
+		closed.Start();
+		int port = ((IPEndPoint)closed.LocalEndpoint).Port;
+		closed.Stop();
+		ClientNetMgr net = ClientNetMgr.Instance;
+		net.Uninitialize();
+		net.Initialize("127.0.0.1", (ushort)port, 3000);
+		try
+		{
+			Assert.Equal(100U, net.GDMSCloverUseReq(GlobalData._GData.MyInfo));
+			Thread.Sleep(200);
+		}
+		finally { net.Uninitialize(); }
 	}
 }

@@ -188,10 +188,10 @@ namespace RenbeTra.NetworkLib
                     cLocalListener.BeginConnect(m_strServerIP, (int)m_usServerPort, m_connectAyncCallback, cLocalListener);
 
                     // The timeout is in milliseconds, because WaitOne takes an int. A true result
-                    // only means ConnectCallbackFunc ran. The callback sets the event before
+                    // only means ConnectCallbackFunc ran. The callback sets the event after
                     // EndConnect, so it signals the end of the attempt, whether or not it
-                    // succeeded.
-                    if (m_connectResetEvent.WaitOne(m_iSocketTimeout) == true)
+                    // succeeded, and Connected tells which.
+                    if (m_connectResetEvent.WaitOne(m_iSocketTimeout) == true && cLocalListener.Connected)
                     {
                         m_socket = new ClientSocket(cLocalListener);
                         m_socket.RecvPacketHandler = new RecvPacketHandler(OnRecvPacket);
@@ -220,19 +220,28 @@ namespace RenbeTra.NetworkLib
         }
 
         /// <summary>
-        /// Runs when BeginConnect completes. The event is set first, so the waiting thread is
+        /// Runs when BeginConnect completes. The event is set in finally, so the waiting thread is
         /// released even if EndConnect throws.
         /// </summary>
         private void ConnectCallbackFunc(IAsyncResult ar)
         {
-            m_connectResetEvent.Set();
-
-            TcpClient Socket = (TcpClient)ar.AsyncState;
-            // Client is checked because the TcpClient may already have been closed by the timeout
-            // path, and EndConnect then has no socket to finish.
-            if (Socket.Client != null)
+            try
             {
-                Socket.EndConnect(ar);
+                TcpClient Socket = (TcpClient)ar.AsyncState;
+                // Client is checked because the TcpClient may already have been closed by the timeout
+                // path, and EndConnect then has no socket to finish.
+                if (Socket.Client != null)
+                {
+                    Socket.EndConnect(ar);
+                }
+            }
+            catch (Exception)
+            {
+                // A failed connect leaves the TcpClient unconnected; the waiting thread sees that.
+            }
+            finally
+            {
+                m_connectResetEvent.Set();
             }
         }
 
