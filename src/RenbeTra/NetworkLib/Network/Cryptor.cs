@@ -77,7 +77,7 @@ namespace RenbeTra.NetworkLib.Network {
 
             for(k=0 ; k < iBufLen - j ; k ++ )
             {
-                UInt32 uiTemp2  =    BitConverter.ToUInt32(szData, j + k);
+                UInt32 uiTemp2  =    szData[j + k];
                 uiTemp |= (uint)(uiTemp2 << ((k * 8) & 0x1F));
             }
             
