@@ -67,11 +67,14 @@ public class RubyStore_GUI : MonoBehaviour
 				Ub.transform.position = new Vector3(m_CacValueXX,m_CacValueYY,0.0f);
 			}
 			
-			// Buttons that have both UIButton and UIImageButton components are scaled in both
-			// loops.
+			// Buttons that have both UIButton and UIImageButton components were already scaled in
+			// the first loop and are skipped here.
 			UIImageButton[] Uimgbuttons = m_RootObj.GetComponentsInChildren<UIImageButton>();
 			foreach(UIImageButton Ub in Uimgbuttons)
 			{
+				if(Ub.GetComponent<UIButton>() != null)
+					continue;
+				
 				m_CacValueXX = Ub.transform.localScale.x;
 				m_CacValueXX = m_CacValueXX * m_ScaleXX;
 				
