@@ -60,9 +60,9 @@ public class SaveDataManager : MonoBehaviour {
 	
 	private void Awake()
 	{
-		// Only the first object named SaveDataManager survives scene loads; a later copy is kept
-		// alive and registered only if no such object is found.
-		if ( GameObject.Find( "SaveDataManager" ) == null ) {
+		// Only the first instance survives scene loads and is registered as shared; a later copy
+		// is neither kept alive nor registered.
+		if ( m_shared == null || m_shared == this ) {
 			DontDestroyOnLoad(gameObject);
 			m_shared = this;
 		}
@@ -77,9 +77,9 @@ public class SaveDataManager : MonoBehaviour {
 	}
 	
 	public float Load_sound_volume() {
-		// Load methods overwrite the cached value with the stored one; PlayerPrefs returns 0 for a
-		// missing key, so an unsaved volume loads as 0, not 1.
-		m_f_sound_volume = PlayerPrefs.GetFloat("m_f_sound_volume");
+		// Load methods overwrite the cached value with the stored one; an unsaved volume loads
+		// as 1.
+		m_f_sound_volume = PlayerPrefs.GetFloat("m_f_sound_volume", 1.0f);
 		return m_f_sound_volume;
 	}
 	
@@ -100,8 +100,8 @@ public class SaveDataManager : MonoBehaviour {
 	}
 	
 	public bool Load_sound_effect_onoff() {
-		// Stored as 1 for on, 0 for off; a missing key reads as off.
-		m_is_on_effect_sound = PlayerPrefs.GetInt("m_is_on_effect_sound");
+		// Stored as 1 for on, 0 for off; a missing key reads as on.
+		m_is_on_effect_sound = PlayerPrefs.GetInt("m_is_on_effect_sound", 1);
 		return Get_sound_effect_onoff();
 	}
 	
@@ -125,7 +125,7 @@ public class SaveDataManager : MonoBehaviour {
 	}
 	
 	public bool Load_sound_background_onoff() {
-		m_is_on_background_sound = PlayerPrefs.GetInt("m_is_on_background_sound");
+		m_is_on_background_sound = PlayerPrefs.GetInt("m_is_on_background_sound", 1);
 		return Get_sound_background_onoff();
 	}
 	
@@ -149,7 +149,7 @@ public class SaveDataManager : MonoBehaviour {
 	}
 	
 	public bool Load_message_send_onoff() {
-		m_is_message_send = PlayerPrefs.GetInt("m_is_message_send");
+		m_is_message_send = PlayerPrefs.GetInt("m_is_message_send", 1);
 		return Get_message_send_onoff();
 	}
 	
