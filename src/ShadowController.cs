@@ -61,6 +61,8 @@ public class ShadowController : MonoBehaviour
 	public void On()
 	{
 		m_is_on_off = true;
+		setAlpha(m_ref_alpha);
+		m_prev_delta_h = 999.0f;
 	}
 
 	void Update () 

@@ -318,6 +318,7 @@ public class RunTests
 		Assert.False(Run.Pause);
 		Assert.True(GamePlayManager.shared.Invisible);
 		Assert.False(ResultShown);
+		Assert.True(Player.FindAny("ShadowMesh").GetComponent<MeshRenderer>().material.GetColor("_Color").a > 0);   // the shadow is back
 	}
 
 	[Fact]
