@@ -13,7 +13,7 @@ public class WildBoarController : MonoBehaviour
 		MAX
 	};
 	protected float currentAngle = 180;
-	protected float targetAngle = 1800;
+	protected float targetAngle = 180;
 	public float TurnSpeed = 0.3f;
 
 	public GameObject gWildBoar1;
