@@ -61,6 +61,8 @@ public class AccountEdit_GUI : MonoBehaviour
             UIImageButton[] IBArray = m_RootObj.GetComponentsInChildren<UIImageButton>();
             foreach (UIImageButton cibt in IBArray)
             {
+                if (cibt.GetComponent<UIButton>() != null)
+                    continue;
                 m_CacValueXX = cibt.transform.localScale.x;
                 m_CacValueXX *= m_ScaleXX;
                 m_CacValueYY = cibt.transform.localScale.y;

@@ -65,6 +65,8 @@ public class ConfigureBase_GUI : MonoBehaviour
 			UIImageButton[] arrayUIImageButton = m_RootObj.GetComponentsInChildren<UIImageButton>();
 			foreach(UIImageButton imageButtonObj in arrayUIImageButton)
 			{
+				if(imageButtonObj.GetComponent<UIButton>() != null)
+					continue;
 				m_CacValueXX = imageButtonObj.transform.localScale.x;       
 				m_CacValueXX = m_CacValueXX * m_ScaleXX;
 				m_CacValueYY = imageButtonObj.transform.localScale.y;       

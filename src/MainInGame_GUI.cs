@@ -169,6 +169,8 @@ public class MainInGame_GUI : MonoBehaviour {
             }
             UIImageButton[] ImgButtonArry = m_RootObj.GetComponentsInChildren<UIImageButton>();
             foreach (UIImageButton ImgButtonObj in ImgButtonArry) {
+                if (ImgButtonObj.GetComponent<UIButton>() != null)
+                    continue;
                 m_CacValueXX = ImgButtonObj.transform.localScale.x;
                 m_CacValueXX = m_CacValueXX * m_ScaleXX;
                 m_CacValueYY = ImgButtonObj.transform.localScale.y;

@@ -116,6 +116,8 @@ public class MultiMainMenu_GUI : MonoBehaviour
 			UIImageButton[] imgBt_LV = m_RootObj.GetComponentsInChildren<UIImageButton>();
 			foreach(UIImageButton OneImgBt in imgBt_LV)
 			{
+				if(OneImgBt.GetComponent<UIButton>() != null)
+					continue;
 				m_CacValueXX = OneImgBt.transform.localScale.x;
 				m_CacValueXX = m_CacValueXX * m_ScaleXX;
 				

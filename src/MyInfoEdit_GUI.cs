@@ -64,6 +64,8 @@ public class MyInfoEdit_GUI : MonoBehaviour {
 			UIImageButton[] __tmpObjB = m_RootObj.GetComponentsInChildren<UIImageButton>();
 			foreach(UIImageButton __newObjB in __tmpObjB)
 			{
+				if(__newObjB.GetComponent<UIButton>() != null)
+					continue;
 				m_CacValueXX = __newObjB.gameObject.transform.localScale.x;
 				m_CacValueXX = m_CacValueXX * m_ScaleXX;
 				m_CacValueYY = __newObjB.gameObject.transform.localScale.y;

@@ -126,6 +126,8 @@ public class SingleMainMenu_GUI : MonoBehaviour {
 			UIImageButton[] b_ImageButton = m_RootObj.GetComponentsInChildren<UIImageButton>();
 			foreach( UIImageButton b_Comp in b_ImageButton )
 			{
+				if(b_Comp.GetComponent<UIButton>() != null)
+					continue;
 				{
 					m_CacValueXX = b_Comp.transform.localScale.x;
 					m_CacValueXX = m_CacValueXX * m_ScaleXX;
