@@ -95,19 +95,20 @@ public class GUI_System_mail : MonoBehaviour {
 	
 	protected	void setMailData( GUI_Parts_mail_item item , string _key )
 	{
-		// Throws if the sender's game ID has no entry in GIDConvertList or the account has no
-		// entry in FriendRankList; Update catches these errors.
+		// A sender missing from GIDConvertList or FriendRankList gets no profile image.
 		RenbeTra.NetworkLib.GiftInfo			cGiftInfo	=	GlobalData._GData.GiftList[ _key ];
 		ulong 	userGameId = GlobalData._GData.GiftList[ _key ].SendGameID;
-		string 	accountID = GlobalData._GData.GIDConvertList[ userGameId ];
-		RenbeTra.NetworkLib.BuddyInfo	myBI	= GlobalData._GData.FriendRankList[ accountID ];
+		string 	accountID;
+		RenbeTra.NetworkLib.BuddyInfo	myBI	= null;
+		if(GlobalData._GData.GIDConvertList.TryGetValue( userGameId, out accountID ))
+			GlobalData._GData.FriendRankList.TryGetValue( accountID, out myBI );
 		
 		if(item != null)
 		{
 			if(cGiftInfo.SendUserName != string.Empty)			item.UserName	= cGiftInfo.SendUserName;
 			else												item.UserName	= "User";
 			
-			if(myBI.FriendProfileImage != null)					
+			if(myBI != null && myBI.FriendProfileImage != null)					
 			{
 				item.UserImage	= myBI.FriendProfileImage;
 			}
@@ -255,8 +256,7 @@ public class GUI_System_mail : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		// Errors from missing dictionary entries during a refresh are only logged, so one bad gift
-		// does not stop the frame.
+		// Errors while rows are moved are only logged, so one bad row does not stop the frame.
 		try 
 		{
 			update_list_position();

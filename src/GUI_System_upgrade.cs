@@ -33,12 +33,11 @@ public class GUI_System_upgrade : MonoBehaviour {
     /// </summary>
     public void DelAll_ItemField()
     {
-        // The list keeps the destroyed entries, so later FindUpgrade calls see destroyed objects
-        // until the list is rebuilt.
         foreach (GUI_Parts_upgrade_item i in list_Parts_Upgrade_Item)
         {
             DestroyImmediate(i.gameObject);
         }
+        list_Parts_Upgrade_Item.Clear();
     }
 
     public void DeleteFindIcon(enITEM_ICON_TYPE item_type)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -278,6 +279,18 @@ public class LobbyTests
 	}
 
 	[Fact]
+	public void LastWeeksRanksLeaveThisWeeksRanks()
+	{
+		Login(tstoreUser: "user01");
+		Func<ArrayList, uint[]> week = list => list.Cast<BuddyInfo>().Select(b => b.WeekRanking).ToArray();
+		uint[] ranks = week(GlobalData._GData.RankList);
+		NeoInterface.Instance.GDMSLastRankListReq(Me);
+		Assert.True(Until(() => GlobalData._GData.LastRankList.Count == ranks.Length));
+		Assert.Equal(ranks, week(GlobalData._GData.RankList));
+		Assert.Equal(Enumerable.Range(1, ranks.Length), GlobalData._GData.LastRankList.Cast<BuddyInfo>().Select(b => b.LastRanking));
+	}
+
+	[Fact]
 	public void CloverSentToAFriendThenRefusedUntilItsTime()
 	{
 		Login(tstoreUser: "user01");
@@ -303,7 +316,7 @@ public class LobbyTests
 		Assert.True(Until(() => GlobalData._GData.GiftList.Count >= 2 && Rows<GUI_Parts_mail_item>("mail_item(Clone)").Count == GlobalData._GData.GiftList.Count));
 		uint clovers = Me.CloverNum;
 		int gifts = GlobalData._GData.GiftList.Count;
-		Assert.Contains(" 님이", Game.Screen);
+		Assert.Contains("compUserName: runner77 님이", Game.Screen);	// a sender outside the friends' ranking gets a row too
 		Tap("Btn_send_clover#1");
 		Assert.True(Until(() => Me.CloverNum == clovers + 1));
 		Engine.Step();

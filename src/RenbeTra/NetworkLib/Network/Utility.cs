@@ -48,7 +48,7 @@ namespace RenbeTra.NetworkLib.Network {
 				.OrderByDescending(user => user.LastBestPoint)
 				.ThenBy(user => user.FriendName);
 			foreach (BuddyInfo buddy in sorted) {
-				buddy.WeekRanking = ranking;
+				buddy.LastRanking = (int)ranking;
 				LastRankList.Add(buddy);
 				ranking++;
 			}
